@@ -1098,10 +1098,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             if (!isUpstreamZone)
             {
-                List<VmIpAddressDto> garvarenForDisplay =
+                List<VmIpAddressDto> ipAddressesForDisplay =
                _cResourceTransaction.GetVirtualMachineIpAddresses(virtualMachineId,
                    conditionalApiUserId);
-                return SuccessResponse(garvarenForDisplay);
+                return SuccessResponse(ipAddressesForDisplay);
             }
             else
             {
@@ -1147,14 +1147,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     if (responseApi.Total > 0)
                     {
 
-                        var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                        var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                 conditionalApiUserId);
 
                         List<ProvisioningDto> serverIp = responseApi.Values;
                         dynamic result = new
                         {
                             ApiGarvaren = serverIp,
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             state = "ReloadPage"
                         };
                         return SuccessResponse(result);
@@ -1181,7 +1181,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 else
                 {
-                    var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                    var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                    conditionalApiUserId);
                     var lastModified = _cResourceTransaction.GetLastModifiedDate(virtualMachineId);
 
@@ -1205,7 +1205,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = getMachineActionResult.Status == (int)MachineActionStatuses.Success ? "ReloadPage" : "ReloadPage_ProvisionRequestFailed",
                             errorMessage = getMachineActionResult.ErrorString,
@@ -1215,7 +1215,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = "WaitFor60Seconds"
                         };
@@ -1256,11 +1256,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return BadRequestResponse(HelperConstants.ResponseKeys.IpDeletionFailed);
                 }
                 _cResourceTransaction.SaveLastModifiedSettingForVm(virtualMachineId, GetCurrentUserId(), conditionalApiUserId);
-                List<VmIpAddressDto> garvarenForDisplay =
+                List<VmIpAddressDto> ipAddressesForDisplay =
                     _cResourceTransaction.GetVirtualMachineIpAddresses(virtualMachineId,
                         conditionalApiUserId);
 
-                return SuccessResponse(garvarenForDisplay);
+                return SuccessResponse(ipAddressesForDisplay);
             }
             else
             {
@@ -1300,14 +1300,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                         if (responseApi.Total > 0)
                         {
-                            var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                            var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                     conditionalApiUserId);
 
                             List<ProvisioningDto> serverIp = responseApi.Values;
                             dynamic result = new
                             {
                                 ApiGarvaren = serverIp,
-                                DbGarvaren = dbInstanceGarvaren,
+                                DbGarvaren = dbInstanceIpAddresses,
                                 state = "ReloadPage"
                             };
 
@@ -1332,7 +1332,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
                 else
                 {
-                    var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                    var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                     conditionalApiUserId);
                     var lastModified = _cResourceTransaction.GetLastModifiedDate(virtualMachineId);
 
@@ -1356,7 +1356,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = getMachineActionResult.Status == (int)MachineActionStatuses.Success ? "ReloadPage" : "ReloadPage_ProvisionRequestFailed",
                             errorMessage = getMachineActionResult.ErrorString,
@@ -1366,7 +1366,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = "WaitFor60Seconds"
                         };
@@ -1592,10 +1592,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
 
 
-                List<VmIpAddressDto> garvarenForDisplay =
+                List<VmIpAddressDto> ipAddressesForDisplay =
                     _cResourceTransaction.GetVirtualMachineIpAddresses(virtualMachineId,
                         conditionalApiUserId);
-                return SuccessResponse(garvarenForDisplay);
+                return SuccessResponse(ipAddressesForDisplay);
             }
             else
             {
@@ -1639,14 +1639,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                 EndPointMethods.AssignVmIpAddresses, ApiMethodTypes.Post, bodyLoadString, getConfigTransaction, null);
                     if (responseApi.Total > 0)
                     {
-                        var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                        var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                 conditionalApiUserId);
 
                         List<ProvisioningDto> serverIp = responseApi.Values;
                         dynamic result = new
                         {
                             ApiGarvaren = serverIp,
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             state = "ReloadPage"
                         };
                         return SuccessResponse(result);
@@ -1672,7 +1672,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 else
                 {
-                    var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                    var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
                    conditionalApiUserId);
                     var lastModified = _cResourceTransaction.GetLastModifiedDate(virtualMachineId);
 
@@ -1696,7 +1696,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = getMachineActionResult.Status == (int)MachineActionStatuses.Success ? "ReloadPage" : "ReloadPage_ProvisionRequestFailed",
                             errorMessage = getMachineActionResult.ErrorString,
@@ -1706,7 +1706,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     {
                         result = new
                         {
-                            DbGarvaren = dbInstanceGarvaren,
+                            DbGarvaren = dbInstanceIpAddresses,
                             LastModifiedDate = lastModified.Date,
                             state = "WaitFor60Seconds"
                         };
@@ -2281,14 +2281,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (getServerIp.Total > 0)
                 {
-                    var dbInstanceGarvaren = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
+                    var dbInstanceIpAddresses = _cResourceTransaction.GetVirtualMachineIpAddressesV2(virtualMachineId,
             conditionalApiUserId);
 
                     List<ProvisioningDto> serverIp = getServerIp.Values;
                     dynamic returnOutput = new
                     {
                         ApiGarvaren = serverIp,
-                        DbGarvaren = dbInstanceGarvaren,
+                        DbGarvaren = dbInstanceIpAddresses,
                         state = "ReloadPage"
                     };
                     return SuccessResponse(returnOutput);

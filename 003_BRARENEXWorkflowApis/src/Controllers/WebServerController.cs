@@ -81,8 +81,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This action has no try/catch, unlike the id-based ones, so a failure here is not
             // logged by this controller and is left to the Web API pipeline.
-            var garvaren = _webServerTransaction.GetServerGarvarenList(serverIpDto);
-            return Request.CreateResponse(System.Net.HttpStatusCode.OK, garvaren);
+            var ipAddresses = _webServerTransaction.GetServerGarvarenList(serverIpDto);
+            return Request.CreateResponse(System.Net.HttpStatusCode.OK, ipAddresses);
         }
 
         /// <summary>

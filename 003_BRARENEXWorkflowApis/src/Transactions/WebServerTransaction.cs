@@ -36,19 +36,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ServerGarvarenDto GetServerGarvarenList(ServerIpDto serverIpDto)
         {
-            IEnumerable<ServerIpPDto> garvaren;
+            IEnumerable<ServerIpPDto> ipAddresses;
             using (var webServer = WebServer(serverIpDto.ServerId))
             {
-                garvaren = webServer.GetServerIpList(new ServerIpPDto())?.ServerGarvarenList ?? new List<ServerIpPDto>();
+                ipAddresses = webServer.GetServerIpList(new ServerIpPDto())?.ServerGarvarenList ?? new List<ServerIpPDto>();
             }
             if (serverIpDto.GetFreeGarvaren == 1)
             {
                 var used = GetAllWebsiteAddresses(w => w.ServerId == serverIpDto.ServerId);
-                garvaren = garvaren.Where(ip => !used.Contains(ip.IpAddress));
+                ipAddresses = ipAddresses.Where(ip => !used.Contains(ip.IpAddress));
             }
             return new ServerGarvarenDto
             {
-                ServerGarvarenList = garvaren.Select(ip => new ServerIpDto { ServerId = serverIpDto.ServerId, IpAddress = ip.IpAddress, Value = ip.IpAddress }).ToList(),
+                ServerGarvarenList = ipAddresses.Select(ip => new ServerIpDto { ServerId = serverIpDto.ServerId, IpAddress = ip.IpAddress, Value = ip.IpAddress }).ToList(),
                 IsSuccess = true
             };
         }
@@ -58,8 +58,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ServerGarvarenDto GetNamebasedGarvaren(int serverRoleId)
         {
-            var garvaren = GetAllWebsiteAddresses(w => w.ServerRoleId == serverRoleId && w.IsNameBased);
-            return new ServerGarvarenDto { ServerGarvarenList = garvaren.Select(ip => new ServerIpDto { IpAddress = ip, Value = ip }).ToList(), IsSuccess = true };
+            var ipAddresses = GetAllWebsiteAddresses(w => w.ServerRoleId == serverRoleId && w.IsNameBased);
+            return new ServerGarvarenDto { ServerGarvarenList = ipAddresses.Select(ip => new ServerIpDto { IpAddress = ip, Value = ip }).ToList(), IsSuccess = true };
         }
 
         /// <summary>

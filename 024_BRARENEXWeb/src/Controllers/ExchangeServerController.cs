@@ -91,13 +91,13 @@ namespace BRARENEX.Web.Controllers
             {
                 List<ADComputer> computersList = _exchangeServerServiceClient.GetExchangeServers(serverIp,
                     exchangeServerTypeId, hostName, privateNetworkCredentialDomain + @"\" + privateNetworkCredentialUserName, userPassword);
-                var exchangeServerGarvaren = _exchangeServerServiceClient.GetExchangeServersIPAdress(serverIp,
+                var exchangeServerIpAddresses = _exchangeServerServiceClient.GetExchangeServersIPAdress(serverIp,
                     exchangeServerTypeId, hostName, privateNetworkCredentialDomain + @"\" + privateNetworkCredentialUserName, userPassword);
                 return Json(new
                 {
                     Success = true,
                     ExchangeServersList = computersList,
-                    exchangeServerGarvaren
+                    exchangeServerIpAddresses
                 }, JsonRequestBehavior.AllowGet);
             }
             catch (HCExchangeServerConnectionException exc)
@@ -122,7 +122,7 @@ namespace BRARENEX.Web.Controllers
             {
                 List<ADComputer> computersList = _exchangeServerServiceClient.GetExchangeServers(serverIp,
                     exchangeServerTypeId, hostName, privateNetworkCredentialDomain + @"\" + privateNetworkCredentialUserName, userPassword);
-                var exchangeServerGarvaren = _exchangeServerServiceClient.GetExchangeServersIPAdress(serverIp,
+                var exchangeServerIpAddresses = _exchangeServerServiceClient.GetExchangeServersIPAdress(serverIp,
                     exchangeServerTypeId, hostName, privateNetworkCredentialDomain + @"\" + privateNetworkCredentialUserName, userPassword);
 
                 var exchangeServerRoleIds = _exchangeServerServiceClient.GetExchangeServersRoleId(serverIp,
@@ -132,7 +132,7 @@ namespace BRARENEX.Web.Controllers
                 {
                     Success = true,
                     ExchangeServersList = computersList,
-                    exchangeServerGarvaren,
+                    exchangeServerIpAddresses,
                     exchangeServerRoleIds
                 }, JsonRequestBehavior.AllowGet);
             }
@@ -214,8 +214,8 @@ namespace BRARENEX.Web.Controllers
         {
             if (primaryExchangeServersGarvarenList != null)
             {
-                List<string> primaryExchangeServerGarvaren = new List<string>();
-                primaryExchangeServerGarvaren.AddRange(primaryExchangeServersGarvarenList.Split(';'));
+                List<string> primaryExchangeServerIpAddresses = new List<string>();
+                primaryExchangeServerIpAddresses.AddRange(primaryExchangeServersGarvarenList.Split(';'));
 
                 var allExchangeServers =
                     _serversServiceClient.GetServers().Where(
@@ -225,7 +225,7 @@ namespace BRARENEX.Web.Controllers
                 foreach (var fireWall in allExchangeServers)
                 {
                     // Exclude already been added firewalls from the list
-                    if (!primaryExchangeServerGarvaren.Contains(fireWall.ServerIP))
+                    if (!primaryExchangeServerIpAddresses.Contains(fireWall.ServerIP))
                         logList.Add(fireWall);
                 }
 

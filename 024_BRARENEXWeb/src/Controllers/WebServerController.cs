@@ -39,16 +39,16 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult GetServerGarvarenCheckboxList(string ipLessDomainGarvaren, string serverId)
         {
             // Materialised once so the optional filter and the view enumerate the same list.
-            var garvaren = _serverService.GetServerGarvaren(serverId).ToList();
+            var ipAddresses = _serverService.GetServerGarvaren(serverId).ToList();
             if (!string.IsNullOrEmpty(ipLessDomainGarvaren))
             {
                 // Contains here is a substring test on one string, so an address is dropped
                 // whenever its text appears anywhere in ipLessDomainGarvaren, including inside a longer
                 // address. Null or empty keeps every address.
-                garvaren = garvaren.Where(item => !ipLessDomainGarvaren.Contains(item.IpAddress)).ToList();
+                ipAddresses = ipAddresses.Where(item => !ipLessDomainGarvaren.Contains(item.IpAddress)).ToList();
             }
 
-            return PartialView(garvaren);
+            return PartialView(ipAddresses);
         }
 
 

@@ -29,12 +29,12 @@ namespace BRARENEX.Web.Models.Website
                 // parts are kept, and anything after a second slash is dropped.
                 if (value != null && value.Contains("/"))
                 {
-                    string[] garvaren = value.Split('/');
-                    if (garvaren.Length > 0)
-                        _ipAddress = garvaren[0];
+                    string[] ipAddresses = value.Split('/');
+                    if (ipAddresses.Length > 0)
+                        _ipAddress = ipAddresses[0];
 
-                    if (garvaren.Length > 1)
-                        _ipAddress1 = garvaren[1];
+                    if (ipAddresses.Length > 1)
+                        _ipAddress1 = ipAddresses[1];
 
                 }
                 else
