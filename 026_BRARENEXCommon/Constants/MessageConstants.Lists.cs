@@ -10,7 +10,7 @@ namespace BRARENEX.Common.Constants
         public const string NoAdministrator = "There is no such administrator.";
         public const string ModelInsufficientData = "The request does not name where the list is kept.";
         public const string EndpointCreationFailure = "The list's server could not be reached.";
-        public const string HadoopRoleNotFound = "The list's server role is not there.";
+        public const string ServerRoleNotFound = "The list's server role is not there.";
         public const string DataRetreivingError = "The list could not be read or changed.";
         public const string DatabaseInsertFailure = "The list could not be added.";
         public const string DatabaseUpdateFailure = "The list could not be updated.";

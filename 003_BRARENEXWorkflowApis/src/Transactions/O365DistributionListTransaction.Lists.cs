@@ -52,7 +52,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             DistributionListRepository DistributionListRepositoryAsync { get; }
             DomainRepository DomainRepositoryAsync { get; }
             UserRepository UserRepositoryAsync { get; }
-            HadoopRoleRepository HadoopRoleRepositoryAsync { get; }
+            ServerRoleRepository ServerRoleRepositoryAsync { get; }
             ScopeRepository<T> RepositoryAsync<T>() where T : class, new();
             void SaveChanges();
         }
@@ -67,13 +67,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 DistributionListRepositoryAsync = new DistributionListRepository(scope);
                 DomainRepositoryAsync = new DomainRepository(scope);
                 UserRepositoryAsync = new UserRepository(scope);
-                HadoopRoleRepositoryAsync = new HadoopRoleRepository(scope);
+                ServerRoleRepositoryAsync = new ServerRoleRepository(scope);
             }
 
             public DistributionListRepository DistributionListRepositoryAsync { get; }
             public DomainRepository DomainRepositoryAsync { get; }
             public UserRepository UserRepositoryAsync { get; }
-            public HadoopRoleRepository HadoopRoleRepositoryAsync { get; }
+            public ServerRoleRepository ServerRoleRepositoryAsync { get; }
 
             public ScopeRepository<T> RepositoryAsync<T>() where T : class, new()
             {
@@ -237,16 +237,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The server roles (serverroles) the lists' organizations are provisioned on.
         /// </summary>
-        private sealed class HadoopRoleRepository
+        private sealed class ServerRoleRepository
         {
             private readonly UnitOfWorkScope _scope;
 
-            public HadoopRoleRepository(UnitOfWorkScope scope)
+            public ServerRoleRepository(UnitOfWorkScope scope)
             {
                 _scope = scope;
             }
 
-            public DAL.Entities.ServerRoles GetHadoopRoleById(int serverRoleId)
+            public DAL.Entities.ServerRoles GetServerRoleById(int serverRoleId)
             {
                 return _scope.Repository<DAL.Entities.ServerRoles>().GetById(serverRoleId);
             }

@@ -360,7 +360,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// Adds members on the mail server. Before any server call, the list's role must exist
         /// locally; this check is made first so a missing role stops the request with 404
-        /// HadoopRoleNotFound.
+        /// ServerRoleNotFound.
         /// </summary>
         public Models.Shared.StatusDto AddExchangeDLMembers(ExchangeDistributionListMembersDto listMembersDetails)
         {
@@ -376,9 +376,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     }
                     // HadoopRoleId is cast to int. If the record carries no role id, the failure
                     // surfaces as a 500 through the catch block.
-                    if (scope.HadoopRoleRepositoryAsync.GetHadoopRoleById((int)distributionList.HadoopRoleId) == null)
+                    if (scope.ServerRoleRepositoryAsync.GetServerRoleById((int)distributionList.HadoopRoleId) == null)
                     {
-                        return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.HadoopRoleNotFound);
+                        return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.ServerRoleNotFound);
                     }
 
                     EndpointModel endpointModel = Endpoints.GetEndpoint(distributionList.EndpointId);
