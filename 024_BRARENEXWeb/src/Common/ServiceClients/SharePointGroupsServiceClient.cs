@@ -29,8 +29,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The status code is captured but never examined, so the body is parsed the same way
             // whatever the status.
             HttpStatusCode response = output.StatusCode;
-            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
-            return _Output;
+            return output.Content.ReadAsAsync<SharePointGroupModel>().Result;
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // the back end lists a site's groups at sharepoint/sites/{siteId}/groups
             string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + searchModel.SiteId + "/groups";
             HttpResponseMessage output = Get(serviceUrl);
-            SharePointGroupListModel _Output = output.Content.ReadAsAsync<SharePointGroupListModel>().Result;
-            return _Output;
+            return output.Content.ReadAsAsync<SharePointGroupListModel>().Result;
         }
 
         /// <summary>
@@ -64,8 +62,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // query string; characters such as '&' or '#' would change the parameters sent.
             string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
             HttpResponseMessage output = Get(serviceUrl);
-            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
-            return _Output;
+            return output.Content.ReadAsAsync<SharePointGroupModel>().Result;
         }
 
         /// <summary>
@@ -104,8 +101,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty) + "/group-members";
             HttpResponseMessage output = Get(serviceUrl);
-            SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
-            return _Output;
+            return output.Content.ReadAsAsync<SharePointUsersModel>().Result;
         }
 
         /// <summary>
@@ -126,8 +122,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty) + "/roles";
             HttpResponseMessage output = Get(serviceUrl);
-            SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
-            return _Output;
+            return output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
         }
 
         /// <summary>
