@@ -97,7 +97,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ConnectivityDto CheckConnectivity(DatabaseBaseDto databaseManager)
         {
-            return databaseManager.CheckConnectivity((IDatabaseManager) databaseManager);
+            return databaseManager.CheckConnectivity(databaseManager);
         }
 
         public DatabasesDto ListAllDatabases(DatabaseSearchDto searchDto)
@@ -368,7 +368,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var unitOfWork = scope.CreateUnitOfWork();
                 var noticesRepository = new NoticesRepository(unitOfWork);
-                var notification = new NotificationService((INoticesRepository)noticesRepository);
+                var notification = new NotificationService(noticesRepository);
 
                 var instanceData = CacheHelper.GetCachedServerInstanceDetails(input.ServerInstanceId, input.ServerRoleId);
                 int? isMasterDb = 0;
@@ -450,7 +450,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 TotalAttachmentSize = 0,
 
                                 DatabaseDescription = null,
-                                StatusCodeId = (int)ConstLookups.ACTIVE,
+                                StatusCodeId = ConstLookups.ACTIVE,
 
                                 AddedBy = input.ApiUserId,
                                 CreatedDate = DateTimeOffset.Now,

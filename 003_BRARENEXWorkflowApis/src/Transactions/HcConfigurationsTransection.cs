@@ -49,14 +49,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // The stored JSON is parsed once for this check and again when the DTO is
                     // built. A configValue that is not valid JSON fails here rather than falling
                     // back to defaults.
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
                             ConfigurationId = setting.configId,
                             ConfigurationName = setting.configName,
                             Section = setting.section,
-                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -115,7 +115,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ConfigurationId = setting.configId,
                     ConfigurationName = setting.configName,
                     Section = setting.section,
-                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                 };
                 return responseDTO;
             }
@@ -142,14 +142,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 if (setting != null)
                 {
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
                             ConfigurationId = setting.configId,
                             ConfigurationName = setting.configName,
                             Section = setting.section,
-                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -202,7 +202,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         ConfigurationId = setting.configId,
                         ConfigurationName = setting.configName,
                         Section = setting.section,
-                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                     };
                     return responseDTOUpdated;
                 }
@@ -242,14 +242,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
 
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
                             ConfigurationId = setting.configId,
                             ConfigurationName = setting.configName,
                             Section = setting.section,
-                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -308,7 +308,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         ConfigurationId = setting.configId,
                         ConfigurationName = setting.configName,
                         Section = setting.section,
-                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                     };
                     return responseDTOUpdated;
                 }
@@ -340,14 +340,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var repo = unitOfWork.CreateRepository<IHcConfigurationsRepositiory>();
                 var setting = repo.FindBy<configurations>(whereConditions).FirstOrDefault();
 
-                if (setting != null && CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
+                if (setting != null && CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems != null)
                 {
                     return new ConfigurationItemsDto
                     {
                         ConfigurationId = setting.configId,
                         ConfigurationName = setting.configName,
                         Section = ConfigurationSectionsEnum.VmWebSetting,
-                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                     };
                 }
 
@@ -409,7 +409,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     ConfigurationName = ConfigurationSectionsEnum.VmWebSetting,
                     Section = ConfigurationSectionsEnum.VmWebSetting,
-                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                 };
                 return responseDTO;
 
@@ -651,7 +651,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     ConfigurationName = authType,
                     Section = authType,
-                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue).ConfigurationItems)
                 };
 
             }

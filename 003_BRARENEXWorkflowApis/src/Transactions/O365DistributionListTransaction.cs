@@ -268,7 +268,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
 
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listAdminDto.ExchangeDistributionListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listAdminDto.ExchangeDistributionListId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -369,7 +369,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
 
-                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listMembersDetails.ExchangeDistributionListId);
+                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listMembersDetails.ExchangeDistributionListId);
                     if (distributionList == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.ListNotFound);
@@ -415,7 +415,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
 
-                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listDet.ListId);
+                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
                     if (distributionList == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.ListNotFound);
@@ -768,7 +768,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listDet.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -802,7 +802,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listDet.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -1046,7 +1046,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listSettings.ExchangeDistributionListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listSettings.ExchangeDistributionListId);
                     if (list == null)
                     {
                         return ExchangeDistributionListAdvancePropertiesDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);

@@ -22,10 +22,10 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
     /// </summary>
     public void ConnectTo(ServiceDetailDto serviceDetail) { }
     public ServerInfoPDto GetServerInfo(ServerInfoPDto serverInfo) {
-      return (ServerInfoPDto) null;
+      return null;
     }
     public SystemServicesPDto GetAllSystemServices() {
-      return (SystemServicesPDto) null;
+      return null;
     }
     /// <summary>
     /// The stop, start, pause, continue, restart and set-status calls all return null whatever
@@ -33,37 +33,37 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
     /// </summary>
     public SystemServicePDto StopSystemServices(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
 
     public SystemServicePDto StartSystemServices(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
 
     public SystemServicePDto PauseSystemServices(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
 
     public SystemServicePDto ContinueSystemServices(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
 
     public SystemServicePDto RestartSystemServices(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
     public SystemServicePDto SetServiceStatus(
       SystemServicePDto serviceStatusInfo) {
-      return (SystemServicePDto) null;
+      return null;
     }
     public ProcessInfoPDto GetAppPoolProcessInfo(string applicationPool) {
-      return (ProcessInfoPDto) null;
+      return null;
     }
 
-    public string GetInstallerPath() { return (string) null; }
+    public string GetInstallerPath() { return null; }
 
     /// <summary>
     /// This three-argument overload and the one-argument overload below both return null.
@@ -72,7 +72,7 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
       string backupPath,
       bool webEnabled,
       bool databaseEnabled) {
-      return (RbxServerSummaryPDto) null;
+      return null;
     }
 
     /// <summary>
@@ -81,16 +81,16 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
     public bool SetSSUPDate(string SetSSUPDate) { return true; }
 
     public RamSummaryPDto GetRamUsageSummary() {
-      return (RamSummaryPDto) null;
+      return null;
     }
 
     public SystemSummaryPDto GetProcessorUsageSummary() {
-      return (SystemSummaryPDto) null;
+      return null;
     }
 
-    public SystemPDto GetServerSummary() { return (SystemPDto) null; }
+    public SystemPDto GetServerSummary() { return null; }
 
-        public StatusPDto RestartServer() { return (StatusPDto) null; }
+        public StatusPDto RestartServer() { return null; }
 
         /// <summary>
         /// The Linux endpoint has no server-info agent to keep a key pair: it answers a failure.

@@ -185,7 +185,7 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
             return !string.IsNullOrEmpty(errorCode) && int.TryParse(errorCode, out code);
         }
 
-        public string EncryptPassword(string password) { return (string) null; }
+        public string EncryptPassword(string password) { return null; }
 
         /// <summary>
         /// Turns a Windows-style path into a Linux one (back slashes become forward slashes).

@@ -47,7 +47,7 @@ namespace BRARENEX.Web.Controllers
 		{
 			// subOuName is accepted but not used; the dashboard is loaded by group ID for the
 			// current user only.
-			return View(AppViews.Dashboard, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupDashboardModel(((UserModel)CurrentUser).UserId, groupId));
+			return View(AppViews.Dashboard, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupDashboardModel(CurrentUser.UserId, groupId));
 		}
 		#endregion
 
@@ -58,7 +58,7 @@ namespace BRARENEX.Web.Controllers
 			// The first load always asks for page 1, and the sub-OU name is sent only when
 			// fromSubOus is true; otherwise an empty string is passed even if subOuName was given.
 			ActiveDirectoryGroupsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
-				((UserModel)CurrentUser).UserId, organizationId, 1, !fromSubOus ? string.Empty : subOuName, LocalSearchDataGridSessionWrapper.DefaultPageSize, LocalSearchDataGridSessionWrapper.ADOrderBy, LocalSearchDataGridSessionWrapper.ADSortDirection);
+				CurrentUser.UserId, organizationId, 1, !fromSubOus ? string.Empty : subOuName, LocalSearchDataGridSessionWrapper.DefaultPageSize, LocalSearchDataGridSessionWrapper.ADOrderBy, LocalSearchDataGridSessionWrapper.ADSortDirection);
 			ActiveDirectoryObjectSearchModel searchModel = new ActiveDirectoryObjectSearchModel();
 			searchModel.CurrentPage = LocalSearchDataGridSessionWrapper.DefaultPageNum;
 			searchModel.SortBy = LocalSearchDataGridSessionWrapper.ADOrderBy;
@@ -92,7 +92,7 @@ namespace BRARENEX.Web.Controllers
 			// Paging, sorting and sub-OU come from the posted search model, which is also put in
 			// ViewBag so the partial renders the same paging state.
 			ActiveDirectoryGroupsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
-				((UserModel)CurrentUser).UserId, searchModel.OrganizationId, searchModel.CurrentPage, searchModel.SubOuName, searchModel.PageSize, searchModel.SortBy, searchModel.SortOrder);
+				CurrentUser.UserId, searchModel.OrganizationId, searchModel.CurrentPage, searchModel.SubOuName, searchModel.PageSize, searchModel.SortBy, searchModel.SortOrder);
 
 			return PartialView(AppViews.List, activeDirectoryGroupsModel);
 		}
@@ -120,7 +120,7 @@ namespace BRARENEX.Web.Controllers
 			// errors in the same JSON shape as service validation errors.
 			if (ModelState.IsValid)
 			{
-				CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.AddActiveDirectoryGroup(((UserModel)CurrentUser).UserId, model);
+				CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.AddActiveDirectoryGroup(CurrentUser.UserId, model);
 				if (commonResponseModel.Status)
 				{
 					return Json(new { result = true });
@@ -150,19 +150,19 @@ namespace BRARENEX.Web.Controllers
 		[LayoutInjecter(Layouts.Detail)]
 		public ActionResult EditActiveDirectoryGroup(int groupId)
 		{
-			return View(AppViews.EditActiveDirectoryGroup, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroup(((UserModel)CurrentUser).UserId, groupId));
+			return View(AppViews.EditActiveDirectoryGroup, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroup(CurrentUser.UserId, groupId));
 		}
 
 		public ActionResult ActiveDirectoryGroupGeneralProfile(int groupId)
 		{
-			return PartialView(AppViews.ActiveDirectoryGroupGeneralProfile, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroup(((UserModel)CurrentUser).UserId, groupId));
+			return PartialView(AppViews.ActiveDirectoryGroupGeneralProfile, _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroup(CurrentUser.UserId, groupId));
 		}
 		[HttpPost]
 		public ActionResult UpdateGeneralProfile(ActiveDirectoryGeneralProfileModel model)
 		{
 			if (ModelState.IsValid)
 			{
-				CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGeneralProfile(((UserModel)CurrentUser).UserId, model);
+				CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGeneralProfile(CurrentUser.UserId, model);
 				if (commonResponseModel.Status)
 				{
 					return Json(new { result = true });
@@ -187,7 +187,7 @@ namespace BRARENEX.Web.Controllers
 		}
 		public ActionResult DeleteActiveDirectoryGroup(int id)
 		{
-			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.Delete(((UserModel)CurrentUser).UserId, id);
+			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.Delete(CurrentUser.UserId, id);
 			if (commonResponseModel.Status)
 			{
 				SetAlertMessage(@Resources.Messages.Success, MessageType.Success, @Resources.Messages.DeleteSuccessMessage);
@@ -211,7 +211,7 @@ namespace BRARENEX.Web.Controllers
 			// Unlike add and general-profile update, this action does not check ModelState, so an
 			// invalid model goes straight to the service and its errors come back through
 			// commonResponseModel.
-			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGroupAdmin(((UserModel)CurrentUser).UserId, model);
+			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGroupAdmin(CurrentUser.UserId, model);
 			if (commonResponseModel.Status)
 			{
 				return Json(new { result = true });
@@ -237,7 +237,7 @@ namespace BRARENEX.Web.Controllers
 		{
 			// No ModelState check here either; validation relies on the service returning
 			// IsFormValidationErrorResult with Errors.
-			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGroupMembers(((UserModel)CurrentUser).UserId, model);
+			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.UpdateGroupMembers(CurrentUser.UserId, model);
 			if (commonResponseModel.Status)
 			{
 				return Json(new { result = true });
@@ -277,7 +277,7 @@ namespace BRARENEX.Web.Controllers
 
 			// The null argument is passed in the position the service takes for the sub-OU, so
 			// subOuName is not applied to this lookup.
-			UserMailboxRecipientsModel recipientsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupAdmins(((UserModel)CurrentUser).UserId, id, null, searchModel.OrderBy, searchModel.SortDirection, searchModel.ADFiletrModel);
+			UserMailboxRecipientsModel recipientsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupAdmins(CurrentUser.UserId, id, null, searchModel.OrderBy, searchModel.SortDirection, searchModel.ADFiletrModel);
 			// The IDs already returned are copied into ExistingUserIdArray so the selection view
 			// can mark current administrators; with an empty ResultList the array is empty.
 			searchModel.ExistingUserIdArray = recipientsModel.ExchangeRecipients.Select(model => model.UserId).ToArray();
@@ -299,7 +299,7 @@ namespace BRARENEX.Web.Controllers
 			searchModel.FlagShowAlias = true;
 
 			// As with administrators, null is passed for the sub-OU and subOuName is ignored.
-			UserMailboxRecipientsModel recipientsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupMembers(((UserModel)CurrentUser).UserId, id, null, searchModel.OrderBy, searchModel.SortDirection, searchModel.ADFiletrModel);
+			UserMailboxRecipientsModel recipientsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupMembers(CurrentUser.UserId, id, null, searchModel.OrderBy, searchModel.SortDirection, searchModel.ADFiletrModel);
 
 			// Current members are collected here so the checkbox list can pre-check them; an empty
 			// result yields an empty array.
