@@ -17,8 +17,6 @@ using System.Dynamic;
 using Newtonsoft.Json.Linq;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Attributes.ActionFilter;
-// the owner's currency settings under the name the first commit reads them by
-using CurrencyConfig = BRARENEX.Web.Models.BillingConfig.BillingConfigCurrencyModel;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -192,7 +190,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult CurrencyConfigurations()
         {
-            var response = _currenciesServiceClient.GetLogicalCurrencies(LanguageId).objCopyTo<List<CurrencyConfig>, List<BillingConfigCurrencyModel>>();
+            var response = _currenciesServiceClient.GetLogicalCurrencies(LanguageId).objCopyTo<List<BillingConfigCurrencyModel>, List<BillingConfigCurrencyModel>>();
             // the owner's stored currency settings, with the currencies they are chosen from
             var currencyConfig = response.First();
 
