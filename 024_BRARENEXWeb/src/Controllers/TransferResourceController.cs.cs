@@ -17,12 +17,12 @@ namespace BRARENEX.Web.Controllers
 	[SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
 	public class TransferResourceController : BaseController
 	{
-		private readonly WebsitesServiceClient _silverweb;
+		private readonly WebsitesServiceClient _websitesService;
 		private readonly VmServiceClient _vmService;
 		private readonly MailDomainServiceClient _mailDomainService;
 		public TransferResourceController()
 		{
-			_silverweb = new WebsitesServiceClient();
+			_websitesService = new WebsitesServiceClient();
 			_vmService = new VmServiceClient();
 			_mailDomainService = new MailDomainServiceClient();
 		}
@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
 			}
 			else
 			{
-				var websites = _silverweb.GetAllWebsites(new WebsiteSearchModel { OwnerId = ownerIdOfResource, WebsiteName = term, ExactNameMatch = false });
+				var websites = _websitesService.GetAllWebsites(new WebsiteSearchModel { OwnerId = ownerIdOfResource, WebsiteName = term, ExactNameMatch = false });
 				autocompleteResult = (websites == null || websites.Websites == null ? new List<WebsiteModel>() : websites.Websites)
 					.Select(w => new AyncComboboxDataOptionModel { Value = w.WebsiteId.ToString(), DisplayName = w.WebsiteName }).ToList();
 			}
@@ -93,7 +93,7 @@ namespace BRARENEX.Web.Controllers
 			}
 			else
 			{
-				result = _silverweb.TransferWebsite(new TransferWebsiteModel { WebsiteId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe })
+				result = _websitesService.TransferWebsite(new TransferWebsiteModel { WebsiteId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe })
 					?? new StatusModel { IsSuccess = false, ErrorDesc = Localizer.T("transfer-resource", "Failed") };
 			}
 			return Json(new { result.IsSuccess, Message = result.IsSuccess ? Localizer.T("transfer-resource", "Transferred") : result.ErrorDesc ?? Localizer.T("transfer-resource", "Failed") }, JsonRequestBehavior.AllowGet);
