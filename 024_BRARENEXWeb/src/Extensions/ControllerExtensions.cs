@@ -22,11 +22,11 @@ namespace BRARENEX.Web.Extensions
         }
 
         /// <summary>
-        /// The Office 365 organizations of the given owner that the signed-in user may act for.
+        /// The given Office 365 organization, selected, if the signed-in user may act for it.
         /// </summary>
-        public static IList<SelectListItem> ListOrganization(this Controller controller, int ownerId)
+        public static IList<SelectListItem> ListOrganization(this Controller controller, int organizationId)
         {
-            return Organizations().Where(o => o.OwnerId == ownerId).Select(o => Item(o, false)).ToList();
+            return Organizations().Where(o => o.OrganizationId == organizationId).Select(o => Item(o, true)).ToList();
         }
 
         /// <summary>
