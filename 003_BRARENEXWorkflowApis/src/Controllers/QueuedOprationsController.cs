@@ -201,7 +201,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if(searchDto.ApiUserId.HasValue && _userPermTransaction.ValidateRights(ConditionalApiUserId, searchDto.ApiUserId.Value) == false)
                     return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read queued operations of specific user." });
 
-                // Without a user filter, a caller who is not a super admin sees only their own operations.
+                // Without a user filter, a caller other than the host sees only its own operations.
                 if (!searchDto.ApiUserId.HasValue && !IsHost)
                     searchDto.ApiUserId = ConditionalApiUserId;
 

@@ -206,8 +206,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                                      newStatsOAB.Message + ".");
 
                                     OrganizationTransaction.LogOrgActionAsync(retMessages.ToString(), apiUserId, orgId, dtNow, "OrgOAB");
-                                    // Returns a failed result. The
-                                    // per-server loop and the final log are skipped.
+                                    // Returns a failed result. The per-server loop and the final
+                                    // log are skipped.
                                     retVal.State = false;
                                     retVal.Message = "Process Not Done";
                                     return retVal;
