@@ -916,7 +916,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var dynamicOutput = query.ToList();
                     var itemType = dynamicOutput.GetType().GetGenericArguments()[0];
 
-                    Interpreter interpret = new Interpreter();
+                    // the criteria read the rows and change none of them (reflection stays off, as the interpreter starts)
+                    Interpreter interpret = new Interpreter().EnableAssignment(AssignmentOperators.None);
 
                     Lambda criteria = interpret.Parse(searchDto.Criteria, typeof(bool), new Parameter("i", itemType));
 

@@ -105,6 +105,21 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_criteria_that_sets_a_column_instead_of_comparing_it_is_refused()
+        {
+            using (var server = Server())
+            {
+                Sql(@"INSERT INTO ""formusercontrolelement"" (""id"", ""formid"", ""controltypeid"", ""name"") VALUES (9071, 1, 2, 'User Name');
+                      INSERT INTO ""formusercontrolelementvalue"" (""formusercontrolelementid"", ""formid"", ""elementvalue"") VALUES (9071, 1, 'customer71')");
+                var compared = await Send(server, HttpMethod.Get, "reports/User%20Login?IsCriteriaExpression=true&Criteria=" + Uri.EscapeDataString("i.DynamicReportFormElement.IsColumnInList == true"));
+                var set = await Send(server, HttpMethod.Get, "reports/User%20Login?IsCriteriaExpression=true&Criteria=" + Uri.EscapeDataString("i.DynamicReportFormElement.IsColumnInList = false"));
+
+                Assert.Contains("customer71", (await Json(compared))["Report"].Select(r => (string)r["value"]));
+                Assert.Equal(HttpStatusCode.ExpectationFailed, set.StatusCode);
+            }
+        }
+
+        [Fact]
         public async Task Another_users_report_is_shown_to_its_owner_and_not_to_another_customer()
         {
             using (var server = Server(builder =>
