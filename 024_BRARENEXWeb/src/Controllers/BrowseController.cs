@@ -2,6 +2,7 @@ namespace BRARENEX.Web.Controllers
 {
     using System.IO;
     using System.Linq;
+    using System.Web;
     using System.Web.Mvc;
     using System.Web.SessionState;
 
@@ -262,7 +263,7 @@ namespace BRARENEX.Web.Controllers
                                     upLinkPath = "#Back";
                                 }
                                 string newValue = upLinkPath.Replace("//", "/");
-                                link = "javascript:GetContentsOfAnyFolder('" + newValue + "', '" + currentParentPath + "');" + newValue;
+                                link = "javascript:GetContentsOfAnyFolder('" + HttpUtility.JavaScriptStringEncode(newValue) + "', '" + HttpUtility.JavaScriptStringEncode(currentParentPath) + "');" + newValue;
                                 var virtualizationBlockEntity = new JsonDirectoryPath();
                                 virtualizationBlockEntity.Source = source;
                                 virtualizationBlockEntity.Id = lastParentPath.Replace(@"\", "/");
@@ -308,7 +309,7 @@ namespace BRARENEX.Web.Controllers
                                 upLinkPath = "#Back";
                             }
                             string newValue = upLinkPath.Replace("//", "/");
-                            link = "javascript:GetContentsOfAnyFolder('" + newValue + "', '" + lastPath + "');" + newValue;
+                            link = "javascript:GetContentsOfAnyFolder('" + HttpUtility.JavaScriptStringEncode(newValue) + "', '" + HttpUtility.JavaScriptStringEncode(lastPath) + "');" + newValue;
                             var virtualizationBlockEntity = new JsonDirectoryPath();
                             virtualizationBlockEntity.Source = source;
                             virtualizationBlockEntity.Id = lastParentPath.Replace(@"\", "/");
