@@ -101,11 +101,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return true;
         }
-        // Checks if the API user has rights over the specified owner.
+        // Checks if the API user has rights over the specified owner, as over a user (ValidateRightsOnSpecifiedUser).
         [ExcludeFromCodeCoverage]
         public bool ValidateRights(int conditionalApiUserId, int ownerId)
         {
-            return true;
+            return ValidateRightsOnSpecifiedUser(conditionalApiUserId, ownerId);
         }
 
         public bool CanUserEditResource(int createdByApiUserId, int apiUserId, int organizationId, System.Web.Http.Routing.IHttpRouteData routeData)
@@ -118,11 +118,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return organization != null && ValidateRights(apiUserId, organization.OwnerId);
             }
         }
-        // Checks if the API user has rights over the specified user.
+        // Checks if the API user has rights over the specified user: the host (0, or of role Msp) over every
+        // user, any other over itself and the users below it (following OwnerId); a sub-admin acts for its owner.
         [ExcludeFromCodeCoverage]
         public bool ValidateRightsOnSpecifiedUser(int apiUserId, int userId)
         {
-            return true;
+            if (apiUserId == 0)
+                return true;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var users = scope.Repository<User>().GetAll().ToList();
+                var apiUser = users.FirstOrDefault(u => u.UserId == apiUserId);
+                var account = apiUser != null && apiUser.IsSubadmin ? users.FirstOrDefault(u => u.UserId == apiUser.OwnerId) : apiUser;
+                var user = users.FirstOrDefault(u => u.UserId == userId);
+                return account != null && user != null && (account.RoleId == (int)BRARENEX.Workflow.Apis.Constants.EnumRole.Msp || UsersTransaction.IsInHierarchy(users, user, account.UserId));
+            }
         }
 
         /// <summary>

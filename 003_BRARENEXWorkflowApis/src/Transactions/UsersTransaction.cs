@@ -880,7 +880,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// True when the owner is the user itself or stands above it (following OwnerId); every
         /// user is in the hierarchy of owner 0.
         /// </summary>
-        private static bool IsInHierarchy(IList<User> users, User user, int ownerId)
+        internal static bool IsInHierarchy(IList<User> users, User user, int ownerId)
         {
             if (ownerId == 0)
             {
