@@ -29,8 +29,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IEmailHelperTransaction _emailHelperTransaction;
         private readonly IUserTransaction _userTransaction;
         /// <summary>
-        /// The user transaction resolves an operation's ApiUserId to its owner, which the access
-        /// checks rely on.
+        /// The user transaction resolves an operation's ApiUserId to its user, whom the access
+        /// checks ask rights over.
         /// </summary>
         public QueuedOprationsController(IQueuedOperationTransaction queuedOperationTransaction, IUserPermissionsTransaction userPermTransaction, IUserTransaction userTransaction, IEmailHelperTransaction emailHelperTransaction) {
             _queuedOperationTransaction = queuedOperationTransaction;
@@ -84,8 +84,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The permission lookup uses role id 0; only UserRole is read from the result.
                 
-                // Super admins skip the owner check; everyone else must pass
-                // ValidateUserOwnerAccess against the owner of the operation's user.
+                // Super admins skip the owner check; everyone else must have rights over the
+                // operation's user (be it, or stand above it).
                 if (!IsCurrentUserConditionalApiUser)
                 {
                     // The operation is loaded only for the owner check; a super admin starts it by
@@ -95,7 +95,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                     // A denied caller gets status 421 with an ExceptionResultDto, not 403, and the
                     // operation is left as it was.
-                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.UserId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode) 421,
                             new ExceptionResultDto
                             {
@@ -138,7 +138,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
                     var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
-                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.UserId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to cancel this queued operation." });
                 }
                 // The id returned by the transaction is echoed back in a QueuedOperationsDto.
@@ -173,7 +173,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                     // A denied read returns 421, so the details are only sent after the check
                     // passes.
-                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.UserId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read this queued operation." });
                 }
                 
@@ -196,8 +196,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // Here the requested ApiUserId itself goes to ValidateUserOwnerAccess, not its
-                // owner; with no ApiUserId there is no check.
+                // Here the requested ApiUserId goes to ValidateRights, as the operation's user does
+                // above; with no ApiUserId there is no check.
                 if(searchDto.ApiUserId.HasValue && _userPermTransaction.ValidateRights(ConditionalApiUserId, searchDto.ApiUserId.Value) == false)
                     return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read queued operations of specific user." });
 
@@ -235,7 +235,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
                 // A denied delete returns 421 before anything is removed.
-                if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
+                if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.UserId))
                     return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to delete this queued operation." });
 
                 // Reached only after the owner check passes.

@@ -3,6 +3,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Autofac;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -76,6 +79,28 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(id, (int)(await server.Send(HttpMethod.Put, "queued-operations/" + id + "/cancel", SupportApi.Admin))["QueuedOperationId"]);
                 Assert.Equal(0, (int)(await server.Send(HttpMethod.Put, "queued-operations/" + id + "/start", SupportApi.Admin))["QueuedOperationId"]);
                 Assert.Equal("Cancelled", (string)(await Operation(server, "test-delete-other"))["OperationStatus"]);
+            }
+        }
+
+        [Fact]
+        public async Task With_the_real_rights_a_customer_reads_its_own_operation_and_not_another_customers()
+        {
+            // the tokens as SupportApi's; the users and the rights over them as the back end has them
+            var tokens = new Mock<ITokenTransaction>();
+            tokens.Setup(t => t.ValidateToken("admin-token", It.IsAny<string>())).Returns(SupportApi.User(1));
+            tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(SupportApi.User(SupportApi.CustomerId));
+            using (var server = new ApiServer(builder =>
+            {
+                builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+            }))
+            {
+                var own = (int)(await Operation(server, "test-delete-user"))["QueuedOperationId"];
+                var other = (int)(await Operation(server, "test-delete-other"))["QueuedOperationId"];
+
+                Assert.Equal("test-delete-user", (string)(await server.Send(HttpMethod.Get, "queued-operations/" + own, SupportApi.Customer))["OperationName"]);
+                await server.Send(HttpMethod.Get, "queued-operations/" + other, SupportApi.Customer, expected: (HttpStatusCode)421);
+                await server.Send(HttpMethod.Get, "queued-operations?ApiUserId=" + SupportApi.StrangerId, SupportApi.Customer, expected: (HttpStatusCode)421);
             }
         }
     }
