@@ -169,7 +169,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sites/{siteId:int:min(1)}/users/{sharePointUserId:int:min(1)}", Name = "GetSharePointUserDetails")]
         public HttpResponseMessage GetSharePointUserDetails(int sharePointUserId, int siteId = 0)
         {
-            var result = ((Task<dynamic>)_sharePointUserTransaction.GetSharePointUserDetailsTransaction(sharePointUserId)).Result;
+            var result = ((Task<dynamic>)_sharePointUserTransaction.GetSharePointUserDetailsTransaction(sharePointUserId, siteId)).Result;
 
 
             if (((TransactionStatus)result.ResultCode).Equals(TransactionStatus.Success))

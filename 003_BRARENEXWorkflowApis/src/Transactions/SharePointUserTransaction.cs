@@ -275,9 +275,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return status.Message == string.Format(SharePointMessages.UserExists, sharePointUserDto.UserName) ? Code(TransactionStatus.DataDuplication) : Code(status);
         }
 
-        public Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId)
+        public Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId, int siteId)
         {
-            return Task.FromResult<dynamic>(new TransactionResultDto { ResultCode = TransactionStatus.Success, Result = GetSharePointUserDetails(sharePointUserId) });
+            return Task.FromResult<dynamic>(new TransactionResultDto { ResultCode = TransactionStatus.Success, Result = UserOfSite(siteId, sharePointUserId) });
         }
 
         public Task<dynamic> GetSharePointUsersList(int siteId, SharePointUserSearchDto searchDto)

@@ -119,6 +119,29 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_user_is_read_through_its_own_site_and_not_through_another_organizations_site()
+        {
+            HostingServer.Sql(@"UPDATE ""planresource"" SET ""quantity"" = 2 WHERE ""planid"" = 9101");
+            int siteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet")))["SPSiteId"];
+            int fabrikamId = (int)(await _server.Ok(HttpMethod.Post, "organizations/sharepoint", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["OwnerId"] = Owner, ["DomainName"] = "fabrikam.example" }))["OrganizationId"];
+            var hr = Site("hr");
+            hr["OrganizationId"] = fabrikamId;
+            hr["SPDomain"] = "fabrikam.example";
+            int otherSiteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", hr))["SPSiteId"];
+            await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", new JObject
+            {
+                ["UserName"] = "ann@contoso.example", ["DisplayName"] = "Ann", ["CreateNewUser"] = true, ["UserEmailAddress"] = "ann@contoso.example",
+                ["UserPassword"] = "Secret-1", ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Read" })
+            });
+            int userId = HostingServer.Scalar<int>(@"SELECT ""spuserid"" FROM ""sharepointuser""");
+
+            Assert.Equal("Ann", (string)(await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users/" + userId))["Result"]["DisplayName"]);
+            var other = await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + otherSiteId + "/users/" + userId);
+            Assert.Null(other["Result"]);
+            Assert.Equal(ApiResponseMessages.SharePointUser.SuccessGetNoresult, (string)other["Message"]);
+        }
+
+        [Fact]
         public async Task A_group_is_made_on_a_site_with_roles_and_members_changed_and_deleted()
         {
             int siteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet")))["SPSiteId"];

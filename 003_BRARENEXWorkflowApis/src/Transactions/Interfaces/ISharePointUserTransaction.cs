@@ -47,7 +47,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         Task<int> SaveSharePointUser(SharePointUserDto sharePointUserDto, int siteId, int apiUserId);
 
-        Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId);
+        Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId, int siteId);
 
         Task<dynamic> GetSharePointUsersList(int siteId, SharePointUserSearchDto searchDto);
 
