@@ -595,6 +595,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            input.PublicFolderId = publicFolderId;
             //assign current orgid to pf
             input.CurrentOrgId = apiUserContextDto.OrganizationId;
 
@@ -647,6 +648,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            input.PublicFolderId = publicFolderId;
             //assign current orgid to pf
             input.CurrentOrgId = apiUserContextDto.OrganizationId;
 
@@ -873,6 +875,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            input.RecipientId = publicFolderId;
             //assign current orgid to pf
             input.CurrentOrgId = apiUserContextDto.OrganizationId;
 
@@ -922,6 +925,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            mbxDet.RecipientId = publicFolderId;
             mbxDet.CurrentOrgId = apiUserContextDto.OrganizationId;
 
             var res =  _o365PublicFolderTransaction

@@ -3,8 +3,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.Office365Service;
+using BRARENEX.Stubs.ExchangeAgent;
 using BRARENEX.Stubs.Office365Agent;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using Newtonsoft.Json.Linq;
@@ -14,23 +16,26 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The Exchange Online public folders of an Office 365 organization through the office365/public-folders routes
-    /// to PostgreSQL and the Office 365 agent stand-in.
+    /// to PostgreSQL and the Office 365 agent stand-in (and the Exchange agent stand-in, for the folders of Exchange organizations).
     /// </summary>
     public class Office365PublicFoldersTests : IDisposable
     {
         private readonly Office365AgentStandIn _office365 = new Office365AgentStandIn();
+        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn();
         private readonly HostingServer _server;
         private readonly int _roleId;
 
         public Office365PublicFoldersTests()
         {
-            _server = new HostingServer((typeof(IOffice365Service), _office365, ServicePathConstants.Office365EndpointService));
+            _server = new HostingServer((typeof(IOffice365Service), _office365, ServicePathConstants.Office365EndpointService),
+                (typeof(IExchangeServerService), _exchange, ServicePathConstants.ExchangeServerEndpointService));
             _roleId = _server.AddRole(11, new Office365ServerRole { CSPUserName = "partner@csp.example", CSPUserPassword = "Secret-1", ApplicationId = "app-1" });
         }
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangepublicfolder""; DELETE FROM ""queuedoperation""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangepublicfolder""; DELETE FROM ""queuedoperation""; DELETE FROM ""workflowresource""; DELETE FROM ""workflowresourcewftype"";
+                DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -50,6 +55,15 @@ namespace BRARENEX.Tests.Apis
             var (status, body) = await _server.Send(HttpMethod.Post, "office365/public-folders", new JObject { ["PFName"] = name, ["OrganizationId"] = organizationId, ["IsMailEnabled"] = false, ["MailServerType"] = "Office365" });
             Assert.True(status == HttpStatusCode.Created, body?.ToString());
             return (int)body["ObjectId"];
+        }
+
+        /// <summary>
+        /// A folder "sales" of a new Exchange organization of that name on the Exchange role.
+        /// </summary>
+        private async Task<int> ExchangeFolder(int roleId, string organization)
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = organization, ["ServerRoleId"] = roleId, ["DefaultDomain"] = organization + ".example" }))["OrganizationId"];
+            return (int)(await _server.Ok(HttpMethod.Post, "exchange/public-folders", new JObject { ["OrganizationId"] = organizationId, ["PFName"] = "sales", ["DisplayName"] = "Sales", ["MailDomainName"] = organization + ".example", ["MailServerType"] = "exchange2016" }))["Results"]["PublicFolderId"];
         }
 
         [Fact]
@@ -82,6 +96,21 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.NoContent, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangepublicfolder"""));
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
+        }
+
+        [Theory]
+        [InlineData("accepted-senders")]
+        public async Task The_senders_change_the_folder_of_the_route_not_the_one_the_body_names(string senders)
+        {
+            int roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex1.corp.example", DomainController = "dc1.corp.example", RootOu = "OU=Hosting,DC=corp,DC=example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
+            var folders = new[] { await ExchangeFolder(roleId, "contoso"), await ExchangeFolder(roleId, "fabrikam") };
+
+            await _server.Ok(HttpMethod.Put, "office365/public-folders/" + folders[0] + "/" + senders, new JObject
+            {
+                ["PublicFolderId"] = folders[1], ["ExchangeRecipients"] = new JArray(new JObject { ["EmailAddress"] = "anna@contoso.example" })
+            });
+            Assert.Equal("anna@contoso.example", (string)(await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folders[0] + "/" + senders))["Results"]["ExchangeRecipients"].Single()["EmailAddress"]);
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folders[1] + "/" + senders))["Results"]["ExchangeRecipients"]);
         }
 
         [Theory]
