@@ -739,6 +739,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            input.PublicFolderId = publicFolderId;
             //assign current orgid to pf
             input.CurrentOrgId = apiUserContextDto.OrganizationId;
 
@@ -791,6 +792,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            mbxDet.PublicFolderId = publicFolderId;
             //assign current orgid to pf
             mbxDet.CurrentOrgId = apiUserContextDto.OrganizationId;
 

@@ -100,6 +100,7 @@ namespace BRARENEX.Tests.Apis
 
         [Theory]
         [InlineData("accepted-senders")]
+        [InlineData("rejected-senders")]
         public async Task The_senders_change_the_folder_of_the_route_not_the_one_the_body_names(string senders)
         {
             int roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex1.corp.example", DomainController = "dc1.corp.example", RootOu = "OU=Hosting,DC=corp,DC=example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
