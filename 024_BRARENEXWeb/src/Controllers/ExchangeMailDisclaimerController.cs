@@ -87,12 +87,18 @@ namespace BRARENEX.Web.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailDisclaimer-AddExchangeMailDisclaimer", PermissionActions.Alert)]
         public ActionResult DeleteMailDisclaimer(int organizationId)
         {
             _exchangeMailDisclaimerServiceClient.DeleteJMailDisclaimer(organizationId);
             return RedirectToAction("Index", new { organizationId = organizationId });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailDisclaimer-AddExchangeMailDisclaimer", PermissionActions.Alert)]
         public ActionResult EnDisableMailDisclaimer(bool isDisabled, int organizationId)
         {
             _exchangeMailDisclaimerServiceClient.EnableDisableMailDisclaimer(new ExchangeMailDisclaimerModel { OrganizationId = organizationId, IsDisabled = isDisabled });
