@@ -79,12 +79,18 @@ namespace BRARENEX.Web.Controllers
         /// The back end keeps one journal rule per organization and deletes it by the
         /// organization, so journalRuleId is not sent.
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeJournalRule-AddExchangeJournalRule", PermissionActions.Alert)]
         public ActionResult DeleteJournalRule(int journalRuleId, int organizationId)
         {
             _exchangeJournalRuleServiceClient.DeleteExchangeJournalRule(organizationId);
             return RedirectToAction("Index", new { organizationId = organizationId});
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeJournalRule-AddExchangeJournalRule", PermissionActions.Alert)]
         public ActionResult EnDisableJournalRule(int journalRuleId, bool isEnabled, int organizationId)
         {
             // the back end switches the rule by the resource it is set up for

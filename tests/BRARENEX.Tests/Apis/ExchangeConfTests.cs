@@ -307,6 +307,19 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public void The_panel_deletes_or_switches_a_journal_rule_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "DeleteJournalRule", "EnDisableJournalRule" })
+            {
+                var controller = typeof(BRARENEX.Web.Controllers.ExchangeJournalRuleController);
+                Assert.Null(BRARENEX.Tests.Web.ServedAction.For(controller, action, "GET"));
+                var posted = BRARENEX.Tests.Web.ServedAction.For(controller, action, "POST");
+                Assert.True(posted.IsDefined(typeof(System.Web.Mvc.ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
+
+        [Fact]
         public async Task A_journal_rule_name_the_organization_holds_is_refused_and_a_rule_set_up_again_replaces_the_unnamed_one()
         {
             int organizationId = await Organization("fabrikam", "fabrikam.example");
