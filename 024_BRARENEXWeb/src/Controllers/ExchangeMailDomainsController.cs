@@ -322,6 +322,9 @@ namespace BRARENEX.Web.Controllers
 
         #region delete-build
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("Organizations-AddOrganization", PermissionActions.Alert)]
         public ActionResult DeleteMailDomain(int mailDomainId)
         {
             if (mailDomainId == 0)

@@ -88,5 +88,14 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("Index", ((RedirectToRouteResult)added).RouteValues["action"]);
             Assert.Equal("Index", ((RedirectToRouteResult)refused).RouteValues["action"]);
         }
+
+        [Fact]
+        public void A_mail_domain_is_deleted_only_on_a_post_with_its_token_and_the_rights()
+        {
+            Assert.Null(ServedAction.For(typeof(ExchangeMailDomainsController), "DeleteMailDomain", "GET"));
+            var posted = ServedAction.For(typeof(ExchangeMailDomainsController), "DeleteMailDomain", "POST");
+            Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+            Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+        }
     }
 }
