@@ -48,6 +48,8 @@ namespace BRARENEX.Web.Controllers
 
         [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("MailDomains-AddMailDomain", PermissionActions.Alert)]
         public ActionResult DeleteMailDomain(int mailDomainId, bool? dnsZonesExists = false)
         {
             // The mail domain's DNS zone goes with it when asked for (its name is read before it is deleted).
@@ -257,6 +259,9 @@ namespace BRARENEX.Web.Controllers
             return PartialView("_ListMailBoxes", result ?? new MailBoxesModel { MailBoxes = new List<MailBoxModel>(), MailDomainId = searchModel.MailDomainId });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("MailDomains-AddMailDomain", PermissionActions.Alert)]
         public ActionResult DeleteMailBox(int mailDomainId, int mailBoxId)
         {
             var result = mailDomainServiceClient.DeleteMailBox(mailDomainId, mailBoxId);
@@ -326,6 +331,9 @@ namespace BRARENEX.Web.Controllers
             return Json(jsonResult, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("MailDomains-AddMailDomain", PermissionActions.Alert)]
         public ActionResult DeleteEmailAddress(int mailDomainId, int mailBoxId, string emailAddress)
         {
             var result = mailDomainServiceClient.DeleteMailboxAlias(mailDomainId, mailBoxId, emailAddress);
@@ -366,6 +374,9 @@ namespace BRARENEX.Web.Controllers
             return PartialView("_ListDistributionLists", result ?? new DistributionListsModel { MailDomainId = searchModel.MailDomainId });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("MailDomains-AddMailDomain", PermissionActions.Alert)]
         public ActionResult DeleteDistributionList(int mailDomainId, string listName)
         {
             var result = mailDomainServiceClient.DeleteDistributionList(mailDomainId, listName);

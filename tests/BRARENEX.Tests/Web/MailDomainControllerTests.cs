@@ -52,6 +52,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "GET /mail-domains/7", "DELETE /mail-domains/7", "GET /dns-zones", "DELETE /dns-zones/9" }, requests);
         }
 
+        [Fact]
+        public void A_mailbox_address_list_or_domain_is_deleted_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "DeleteMailBox", "DeleteEmailAddress", "DeleteDistributionList", "DeleteMailDomain" })
+            {
+                Assert.Null(ServedAction.For(typeof(MailDomainController), action, "GET"));
+                var posted = ServedAction.For(typeof(MailDomainController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
+
         private class SignedIn : HttpContextBase
         {
         }
