@@ -930,6 +930,9 @@ namespace BRARENEX.Web.Controllers
 
 
         
+            [HttpPost]
+            [ValidateAntiForgeryToken]
+            [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
             public ActionResult DeleteMailbox(int mailboxId)
             {
                 var sResult = _exgMailboxServiceClient.delMailboxValidation(mailboxId);
@@ -966,6 +969,9 @@ namespace BRARENEX.Web.Controllers
 
 
         
+            [HttpPost]
+            [ValidateAntiForgeryToken]
+            [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
             public ActionResult EnDisableMailbox(int mailboxId, bool isDisabled)
             {
                 var sResult = _exgMailboxServiceClient.delMailboxValidation(mailboxId);

@@ -88,6 +88,18 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
+        public void A_mailbox_is_deleted_or_switched_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "DeleteMailbox", "EnDisableMailbox" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExgMailboxController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExgMailboxController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
+
+        [Fact]
         public void A_forwarding_address_is_sent_a_litigation_hold_shows_its_duration_and_comment_a_refused_general_save_and_an_address_in_use_their_reasons()
         {
             var requests = new List<string>();
