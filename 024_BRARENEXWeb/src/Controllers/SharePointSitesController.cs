@@ -130,12 +130,18 @@ namespace BRARENEX.Web.Controllers
             return RedirectToAction("SubSiteIndex", "SharePointSites", new { @siteId = inputModel.ParentSiteId });
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("Organizations-AddSharePointOrganization", PermissionActions.Alert)]
         public ActionResult DeleteSite(int spsiteId)
         {
             var site = _sharepointsiteService.GetSiteDetail(spsiteId);
             _sharepointsiteService.DeleteSite(spsiteId);
             return RedirectToAction("Index", new { organizationId = site?.OrganizationId ?? 0 });
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("Organizations-AddSharePointOrganization", PermissionActions.Alert)]
         public ActionResult DeleteSubSite(int spsiteId)
         {
             var subSite = _sharepointsiteService.GetSubSiteDetail(spsiteId);
