@@ -86,6 +86,9 @@ namespace BRARENEX.Web.Controllers
             return View("AddSkypeOrganization", users);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("Organizations-AddSkypeOrganization", PermissionActions.Alert)]
         public ActionResult DeleteOrganization(int organizationId)
         {
             SkypeUsersErrorModel model = _service.DeleteOrganization(organizationId, GetUserClaims());
