@@ -685,6 +685,8 @@ namespace BRARENEX.Web.Controllers
             return View("DisplayCustomReport", report);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteCustomReport(int reportId)
         {
             _reportServiceClient.DeleteCustomReport(reportId);
