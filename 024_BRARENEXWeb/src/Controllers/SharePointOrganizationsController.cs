@@ -61,6 +61,8 @@ namespace BRARENEX.Web.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteOrganization(int organizationId)
         {
             List<string> message = (_sharePointOrganizationsServiceClient.DeleteOrganization(organizationId)).ToList();
