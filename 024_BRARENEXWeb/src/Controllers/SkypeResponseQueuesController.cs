@@ -175,6 +175,9 @@ namespace BRARENEX.Web.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("SkypeQueue-AddSkypeResponseQueue", PermissionActions.Alert)]
         public ActionResult DeleteSkypeQueue(int queueId)
         {
             try
