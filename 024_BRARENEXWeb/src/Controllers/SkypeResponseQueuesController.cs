@@ -291,12 +291,9 @@ namespace BRARENEX.Web.Controllers
 
                 string conditionList = "";
 
-                if (HttpContext.Request.Cookies[BusinessConstants.role] != null)
-                {
-                    if (roleName == BusinessConstants.Customer || roleName == BusinessConstants.Partner)
-                        conditionList += roleName == BusinessConstants.Partner ? " and OrganizationId == " + ToId(HttpContext.Request.Cookies[BusinessConstants.BelongToOrganizationId].Value) + "" : " and OrganizationId == " + CurrentOrganizationId + "";
-
-                }
+                // a customer or partner (its role and id from the session) sees the members of its own organizations' groups
+                if (roleName == BusinessConstants.Customer || roleName == BusinessConstants.Partner)
+                    conditionList += " and OwnerId == " + CurrentUserId + "";
 
                 #endregion
 

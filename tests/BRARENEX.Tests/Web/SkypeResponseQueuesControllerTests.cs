@@ -8,6 +8,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 using Moq;
@@ -98,6 +99,62 @@ namespace BRARENEX.Tests.Web
 
             Assert.NotNull(Delete("POST"));
             Assert.Null(Delete("GET"));
+        }
+
+        [Fact]
+        public void A_partner_sees_the_members_of_its_own_organizations_group_and_not_of_another_owners()
+        {
+            var answers = new Dictionary<string, string>
+            {
+                ["/skype/response-groups/5"] = "{\"ResponseGroupId\":5,\"OrganizationId\":7}",
+                ["/organizations/7"] = "{\"OrganizationId\":7,\"OwnerId\":30}",
+                ["/skype/response-groups/6"] = "{\"ResponseGroupId\":6,\"OrganizationId\":8}",
+                ["/organizations/8"] = "{\"OrganizationId\":8,\"OwnerId\":26}",
+                ["/skype/users"] = "{\"result\":[{\"SkypeUserId\":4,\"DisplayName\":\"Jane\",\"SIPAddress\":\"jane@fabrikam.example\",\"EnterpriseVoiceEnabled\":true}]}"
+            };
+            ViewResult other, own;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            var context = listener.GetContext();
+                            var body = Encoding.UTF8.GetBytes(answers[context.Request.Url.AbsolutePath]);
+                            context.Response.ContentType = "application/json";
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (System.Exception)
+                    {
+                        // the listener stopped
+                    }
+                });
+
+                // the partner 26 signed in (its request with no cookies)
+                HttpContextBase Partner()
+                {
+                    var http = Mock.Get(Context("0"));
+                    var session = new Mock<HttpSessionStateBase>();
+                    session.SetupGet(s => s["LoginedUserId"]).Returns(26);
+                    session.SetupGet(s => s["UserRole"]).Returns("Reseller");
+                    http.SetupGet(h => h.Session).Returns(session.Object);
+                    return http.Object;
+                }
+
+                other = (ViewResult)Controller(Partner()).ListResponseGroups(new UserMailboxRecipientsModel { ResponseGroupId = 5, IsUserTab = 1 });
+                own = (ViewResult)Controller(Partner()).ListResponseGroups(new UserMailboxRecipientsModel { ResponseGroupId = 6, IsUserTab = 1 });
+                listener.Stop();
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Empty(Assert.IsType<MailboxRecipientsGrid>(other.Model).aaData);
+            Assert.Equal("jane@fabrikam.example", Assert.Single(Assert.IsType<MailboxRecipientsGrid>(own.Model).aaData).EmailAddress);
         }
 
         /// <summary>

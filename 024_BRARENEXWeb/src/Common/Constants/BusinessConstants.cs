@@ -19,7 +19,7 @@ namespace BRARENEX.Web.Common.Constants
         /// <summary>
         /// The role names the queues are limited by organization for.
         /// </summary>
-        public const string Customer = "Customer";
+        public const string Customer = "Client";
 
         public const string Partner = "Reseller";
 

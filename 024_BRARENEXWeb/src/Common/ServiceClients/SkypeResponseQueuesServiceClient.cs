@@ -204,10 +204,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var group = GetResultModel<JObject>(GetResponse(ApiRoutes.SkypeResponseGroups.GetResponseGroupDetail(responseGroupId.ToString())));
             var organizationId = (int?)group?["OrganizationId"] ?? 0;
+            var organization = GetResponse(ApiRoutes.SkypeResponseGroups.Organization(organizationId));
+            var ownerId = organization.IsSuccessStatusCode ? (int?)GetResultModel<JObject>(organization)?["OwnerId"] ?? 0 : 0;
             var users = GetResultModel<JObject>(GetResponse(ApiRoutes.SkypeUsers.GetAll, new { OrganizationId = organizationId, EnterpriseVoiceEnabled = true }));
             var recipients = (users?["result"] as JArray ?? new JArray()).Where(u => (bool?)u["EnterpriseVoiceEnabled"] == true)
                 .Select(u => new MailboxRecipient { RecipientId = (int?)u["SkypeUserId"] ?? 0, DisplayName = (string)u["DisplayName"], EmailAddress = (string)u["SIPAddress"] });
-            var matching = ConditionList.Where(recipients, conditionList, r => new { OrganizationId = organizationId }).ToList();
+            var matching = ConditionList.Where(recipients, conditionList, r => new { OrganizationId = organizationId, OwnerId = ownerId }).ToList();
             var page = ConditionList.Page(matching, param.iDisplayStart, param.iDisplayLength, sortColumn, sortOrder);
             totalRows = matching.Count;
             totalDisplayed = page.Count;
@@ -223,9 +225,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var group = GetResultModel<JObject>(GetResponse(ApiRoutes.SkypeResponseGroups.GetResponseGroupDetail(responseGroupId.ToString())));
             var organizationId = (int?)group?["OrganizationId"] ?? 0;
+            var organization = GetResponse(ApiRoutes.SkypeResponseGroups.Organization(organizationId));
+            var ownerId = organization.IsSuccessStatusCode ? (int?)GetResultModel<JObject>(organization)?["OwnerId"] ?? 0 : 0;
             var locations = (group?["SkypeServersList"] as JArray ?? new JArray())
                 .Select(s => new MailboxRecipient { RecipientId = (int?)s["SkypeServerId"] ?? 0, DisplayName = (string)s["ServerName"], EmailAddress = (string)s["Ip"] });
-            var matching = ConditionList.Where(locations, conditionList, r => new { OrganizationId = organizationId }).ToList();
+            var matching = ConditionList.Where(locations, conditionList, r => new { OrganizationId = organizationId, OwnerId = ownerId }).ToList();
             var page = ConditionList.Page(matching, param.iDisplayStart, param.iDisplayLength, sortColumn, sortOrder);
             totalRows = matching.Count;
             totalDisplayed = page.Count;
