@@ -843,6 +843,9 @@ namespace BRARENEX.Web.Controllers
 
             return View("_managePartials/_ASyncSettings",model);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
         public JsonResult SetASyncSettings(ExgMailboxASyncModel mbxModel)
         {
             if (mbxModel.organizationId == null)
@@ -1426,6 +1429,9 @@ namespace BRARENEX.Web.Controllers
 
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
         public ActionResult EnDisableArchiveMailbox(int mailboxId, bool isDisabled)
         {
             var objResult = _exgMailboxServiceClient
@@ -2091,6 +2097,9 @@ namespace BRARENEX.Web.Controllers
         return PartialView("_listEmailAddresses", oCustomeFilterModels);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
         public JsonResult AddUserMailboxEmailAddresses(int userMailboxId, string emailaddress,string organizationMSOLId = "")
         {
             var result = _exgMailboxServiceClient.AddMailMailboxEmailAddress(emailaddress, userMailboxId,organizationMSOLId);
@@ -2103,6 +2112,9 @@ namespace BRARENEX.Web.Controllers
 
             }, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
         public JsonResult DeleteUserMailboxEmailAddresses(int userMailboxId, string emailaddress,string organizationMSOLId = "")
         {
             var result = _exgMailboxServiceClient.DeleteMailMailboxEmailAddress(emailaddress, userMailboxId,organizationMSOLId);
@@ -2113,6 +2125,9 @@ namespace BRARENEX.Web.Controllers
                 Status= result.Status
             }, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExgMailbox-AddExgMailbox", PermissionActions.Alert)]
         public JsonResult SetPrimaryEmailAddresses(int userMailboxId, string emailaddress, string organizationMSOLId = "")
         {
             var result = _exgMailboxServiceClient.SetMailMailboxEmailAddress(emailaddress, userMailboxId, organizationMSOLId);

@@ -88,9 +88,9 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_mailbox_is_deleted_or_switched_only_on_a_post_with_its_token_and_the_rights()
+        public void A_mailbox_its_archive_ActiveSync_and_addresses_are_changed_only_on_a_post_with_its_token_and_the_rights()
         {
-            foreach (var action in new[] { "DeleteMailbox", "EnDisableMailbox" })
+            foreach (var action in new[] { "DeleteMailbox", "EnDisableMailbox", "EnDisableArchiveMailbox", "SetASyncSettings", "AddUserMailboxEmailAddresses", "DeleteUserMailboxEmailAddresses", "SetPrimaryEmailAddresses" })
             {
                 Assert.Null(ServedAction.For(typeof(ExgMailboxController), action, "GET"));
                 var posted = ServedAction.For(typeof(ExgMailboxController), action, "POST");
