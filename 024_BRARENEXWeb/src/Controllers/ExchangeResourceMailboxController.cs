@@ -248,6 +248,9 @@ namespace BRARENEX.Web.Controllers
 
             return View("AddResourceMailbox", model);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public ActionResult DeleteMailbox(int mailboxId)
         {
 
@@ -277,6 +280,9 @@ namespace BRARENEX.Web.Controllers
             return Redirect(returnUrl);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public ActionResult EnDisableMailbox(int mailboxId, bool isDisabled)
         {
             _messageAlerter.ClearAlert();
@@ -338,6 +344,9 @@ namespace BRARENEX.Web.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public ActionResult EnDisableArchiveMailbox(int mailboxId, bool isDisabled)
         {
 
@@ -449,6 +458,9 @@ namespace BRARENEX.Web.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public JsonResult AddResourceMailboxEmailAddresses(int mailboxId, string emailaddress, string organizationMSOLId = "")
         {
             var status = _mbxClient.AddResourceMailboxEmailAddresses(mailboxId, emailaddress, null, organizationMSOLId);
@@ -456,12 +468,18 @@ namespace BRARENEX.Web.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public JsonResult DeleteResourceMailboxEmailAddresses(int mailboxId, string emailaddress, string organizationMSOLId = "")
         {
             var status = _mbxClient.DeleteResourceMailboxEmailAddresses(mailboxId, emailaddress, null, organizationMSOLId);
             return this.Json(status, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeResourceMailbox-AddExchangeResourceMailbox", PermissionActions.Alert)]
         public JsonResult SetPrimaryEmailAddresses(int mailboxId, string emailaddress, string organizationMSOLId = "")
         {
             var status = _mbxClient.SetPrimaryResourceMailboxEmailAddresses(mailboxId, emailaddress, null, organizationMSOLId);

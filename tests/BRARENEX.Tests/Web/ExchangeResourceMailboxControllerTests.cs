@@ -87,5 +87,17 @@ namespace BRARENEX.Tests.Web
             Assert.Contains("\"RecipientResourceIdList\":[40]", requests[5]);
             Assert.Equal(ServiceResultStatus.Success, delegates.Status);
         }
+
+        [Fact]
+        public void A_room_its_archive_and_addresses_are_deleted_or_changed_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "DeleteMailbox", "EnDisableMailbox", "EnDisableArchiveMailbox", "AddResourceMailboxEmailAddresses", "DeleteResourceMailboxEmailAddresses", "SetPrimaryEmailAddresses" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExchangeResourceMailboxController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExchangeResourceMailboxController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
     }
 }
