@@ -363,6 +363,8 @@ namespace BRARENEX.Web.Controllers
         #region enable-disable-build
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("Organizations-AddOrganization", PermissionActions.Alert)]
         public ActionResult EnableDisableMailDomain(int mailDomainId, string isDisabled, string mailDomainType)
         {
             if (mailDomainId == 0)

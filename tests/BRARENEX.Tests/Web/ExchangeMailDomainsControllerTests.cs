@@ -90,12 +90,15 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_mail_domain_is_deleted_only_on_a_post_with_its_token_and_the_rights()
+        public void A_mail_domain_is_deleted_or_switched_only_on_a_post_with_its_token_and_the_rights()
         {
-            Assert.Null(ServedAction.For(typeof(ExchangeMailDomainsController), "DeleteMailDomain", "GET"));
-            var posted = ServedAction.For(typeof(ExchangeMailDomainsController), "DeleteMailDomain", "POST");
-            Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
-            Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            foreach (var action in new[] { "DeleteMailDomain", "EnableDisableMailDomain" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExchangeMailDomainsController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExchangeMailDomainsController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
         }
     }
 }
