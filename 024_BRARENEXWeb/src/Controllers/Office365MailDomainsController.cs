@@ -150,6 +150,7 @@ namespace BRARENEX.Web.Controllers
 		#endregion
 
 		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult DeleteMailDomain(int maildomainId)
 		{
 			var mailDomainResponse = _office365MailDomainsServiceClient.GetMailDomainDnsRecord(maildomainId);

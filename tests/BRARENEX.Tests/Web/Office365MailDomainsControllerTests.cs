@@ -155,6 +155,13 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("The mail server holds no such mail domain.", ((Office365MailDomainVerificationModel)shown.Model).ErrorDesc);
         }
 
+        [Fact]
+        public void A_domain_is_deleted_only_on_a_post_with_its_token()
+        {
+            Assert.Null(ServedAction.For(typeof(Office365MailDomainsController), "DeleteMailDomain", "GET"));
+            Assert.True(ServedAction.For(typeof(Office365MailDomainsController), "DeleteMailDomain", "POST").IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+        }
+
         private static Office365MailDomainsController Controller()
         {
             var controller = new Office365MailDomainsController();
