@@ -109,6 +109,7 @@ namespace BRARENEX.Web.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteOffice365SharePointSite(int spsiteId)
         {
             var result = _office365SharePointSitesServiceClient.DeleteOffice365SharePointSite(spsiteId);

@@ -26,5 +26,12 @@ namespace BRARENEX.Tests.Web
             Assert.StartsWith("GET /office365/sharepoint-sites", Assert.Single(requests));
             Assert.Equal("Sales", Assert.Single(((SharePointSitesModel)listed.Model).SPSites).SiteTitle);
         }
+
+        [Fact]
+        public void A_site_is_deleted_only_on_a_post_with_its_token()
+        {
+            Assert.Null(ServedAction.For(typeof(Office365SharePointSitesController), "DeleteOffice365SharePointSite", "GET"));
+            Assert.True(ServedAction.For(typeof(Office365SharePointSitesController), "DeleteOffice365SharePointSite", "POST").IsDefined(typeof(System.Web.Mvc.ValidateAntiForgeryTokenAttribute), true));
+        }
     }
 }
