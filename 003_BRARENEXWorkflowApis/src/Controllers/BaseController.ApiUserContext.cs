@@ -7,7 +7,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
 {
     /// <summary>
     /// The caller as the public folder routes see it: the account its organizations hang under (OrganizationId; the
-    /// organizations of GetHierarchyOrganizationsIds) and its user id.
+    /// organizations of GetHierarchyOrganizationsIds) and its user id. A caller is bound to no organization of its own,
+    /// so OrganizationId is no organization's id: 0 for the host, the user id negated for any other caller (the
+    /// hierarchy takes the account in either sign); each organization a route names is looked up in the hierarchy.
     /// </summary>
     public class ApiUserContextDto
     {
@@ -19,7 +21,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
         protected ApiUserContextDto GetApiUserContext()
         {
-            return new ApiUserContextDto { OrganizationId = IsHost ? 0 : ApiUserId, ApiUserId = ApiUserId };
+            return new ApiUserContextDto { OrganizationId = IsHost ? 0 : -ApiUserId, ApiUserId = ApiUserId };
         }
 
         /// <summary>

@@ -28,6 +28,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public System.Collections.Generic.List<int> GetHierarchyOrganizationsIds(int accountId)
         {
+            accountId = System.Math.Abs(accountId);
             using (var scope = new UnitOfWorkScope(true))
             {
                 var customers = new System.Collections.Generic.HashSet<int>(scope.Repository<User>().Where(u => u.OwnerId == accountId).Select(u => u.UserId)) { accountId };

@@ -98,6 +98,19 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
         }
 
+        [Fact]
+        public async Task A_customer_lists_the_folders_of_its_own_organization_and_not_of_one_whose_id_is_its_user_id()
+        {
+            // the organization 9401 of the customer 9402; the customer 9401 is another
+            await Folder(await Tenant(), "Projects");
+            HostingServer.Sql(@"UPDATE ""organization"" SET ""organizationid"" = 9401, ""ownerid"" = 9402; UPDATE ""exchangepublicfolder"" SET ""organizationid"" = 9401");
+
+            _server.AuthToken = HostingServer.CustomerToken(9402);
+            Assert.Equal(1, (int)(await _server.Ok(HttpMethod.Get, "office365/public-folders?OrganizationId=9401"))["Total"]);
+            _server.AuthToken = HostingServer.CustomerToken(9401);
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Get, "office365/public-folders?OrganizationId=9401")).Status);
+        }
+
         [Theory]
         [InlineData("accepted-senders")]
         [InlineData("rejected-senders")]

@@ -18,7 +18,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         BRARENEX.Workflow.Apis.Models.Organization.OrganizationInfoDto GetOrganizationInfoById(int organizationId);
 
         /// <summary>
-        /// The organizations the account reaches: its own and its customers' (every one for the host, 0 or 1).
+        /// The organizations the account reaches: its own and its customers' (every one for the host, 0 or 1); the account
+        /// may be given negated (as ApiUserContextDto.OrganizationId gives it).
         /// </summary>
         System.Collections.Generic.List<int> GetHierarchyOrganizationsIds(int accountId);
     }
