@@ -3,12 +3,15 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Autofac;
 using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.Office365Service;
 using BRARENEX.Stubs.ExchangeAgent;
 using BRARENEX.Stubs.Office365Agent;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -109,6 +112,35 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(1, (int)(await _server.Ok(HttpMethod.Get, "office365/public-folders?OrganizationId=9401"))["Total"]);
             _server.AuthToken = HostingServer.CustomerToken(9401);
             Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Get, "office365/public-folders?OrganizationId=9401")).Status);
+        }
+
+        [Fact]
+        public async Task With_the_real_rights_a_customer_deletes_its_own_organizations_folder_and_not_another_customers()
+        {
+            int folderId = await Folder(await Tenant(), "Projects");
+            SupportApi.AddCustomers();
+            try
+            {
+                HostingServer.Sql(@"UPDATE ""organization"" SET ""ownerid"" = " + SupportApi.CustomerId);
+                // the tokens as SupportApi's; the users and the rights over them as the back end has them
+                var tokens = new Mock<ITokenTransaction>();
+                tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(SupportApi.User(SupportApi.CustomerId));
+                tokens.Setup(t => t.ValidateToken("stranger-token", It.IsAny<string>())).Returns(SupportApi.User(SupportApi.StrangerId));
+                using (var server = new ApiServer(builder =>
+                {
+                    builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                    builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                }))
+                {
+                    await server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId, SupportApi.Stranger, expected: HttpStatusCode.BadRequest);
+                    Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""queuedoperation"""));
+                    await server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId, SupportApi.Customer, expected: HttpStatusCode.Accepted);
+                }
+            }
+            finally
+            {
+                SupportApi.RemoveCustomers();
+            }
         }
 
         [Theory]

@@ -8,7 +8,8 @@ using BRARENEX.Workflow.Apis.Models.QueuedOperation;
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 {
     /// <summary>
-    /// A right of a role: the kind of object and the method (HttpMethodTypes), and the user it was asked for.
+    /// A right of a role: the kind of object and the method (HttpMethodTypes), and the user it was asked for when that
+    /// user is the host (0 for any other: GetConditionalValue).
     /// </summary>
     public class UserResourcePermissionDto
     {
@@ -29,11 +30,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         }
 
         /// <summary>
-        /// The user the right is held for: the user when its role grants it, else 0.
+        /// The user the right is held for: the user when its role grants it, else 0. The right is marked as asked for
+        /// the user (ApiUserId) only when the user is the host (it has rights over the host administrator, user 1), whose
+        /// organizations are all; for any other user it is marked for none, so the route looks the organization up in
+        /// the user's hierarchy.
         /// </summary>
         public static int GetConditionalValue(this IUserPermissionsTransaction permissions, int apiUserId, UserResourcePermissionDto permission)
         {
-            permission.ApiUserId = apiUserId;
+            permission.ApiUserId = permissions.ValidateRights(apiUserId, 1) ? apiUserId : 0;
             return permissions.ValidateUserRolePermissions(apiUserId, permission.ResourceType, new HttpMethod(permission.Method)) ? apiUserId : 0;
         }
 
