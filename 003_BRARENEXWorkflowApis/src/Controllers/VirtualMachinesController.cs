@@ -23,13 +23,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #region Properties
         private readonly IVirtualizationServerTransaction _virtualizationServerTransaction;
         private readonly IServersTransaction _serversTransaction;
+        private readonly IUserPermissionsTransaction _userPermissionsTransaction;
         #endregion
 
         #region Constructors
-        public VirtualMachinesController(IVirtualizationServerTransaction virtualizationServerTransaction, IServersTransaction serversTransaction)
+        public VirtualMachinesController(IVirtualizationServerTransaction virtualizationServerTransaction, IServersTransaction serversTransaction, IUserPermissionsTransaction userPermissionsTransaction)
         {
             _virtualizationServerTransaction = virtualizationServerTransaction;
             _serversTransaction = serversTransaction;
+            _userPermissionsTransaction = userPermissionsTransaction;
         }
         #endregion
 
@@ -46,6 +48,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
             var serverRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
             // a machine of the panel's own Hyper-V/VMware server (on premises); the internal network when its role names one
@@ -64,6 +68,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
             // a machine the panel's own Hyper-V/VMware server runs already (on premises), found there by its GUID
             return Response(_virtualizationServerTransaction.ImportVirtualMachine(input, null, true, false), HttpStatusCode.Created);
@@ -73,7 +79,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetVirtualMachineDetails(int virtualMachineId, bool thumbnail = false)
         {
-            return Response(_virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId, thumbnail));
+            return Response(GetVirtualMachine(virtualMachineId, thumbnail));
         }
 
         [Route("{virtualMachineId:int:min(1)}")]
@@ -106,7 +112,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             vLanDto = vLanDto ?? new UpdateVLanDto();
             vLanDto.VirtualMachineId = virtualMachineId;
-            return Response(_virtualizationServerTransaction.UpdateVLanId(vLanDto));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.UpdateVLanId(vLanDto));
         }
 
         [Route("{virtualMachineId:int:min(1)}/transfer")]
@@ -116,12 +122,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage TransferVirtualMachine(int virtualMachineId, TransferVmDto input)
         {
             // the machine as it stands (its resource stays), under its new owner: the caller when none is named
-            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            var vm = GetVirtualMachine(virtualMachineId);
             if (!vm.IsSuccess)
             {
                 return Response(vm);
             }
             vm.OwnerId = input?.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(vm.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             vm.ApiUserId = ApiUserId;
             return Response(_virtualizationServerTransaction.TransferVirtualMachine(vm));
         }
@@ -130,14 +138,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage ListVirtualMachines([FromUri] VirtualMachineSearchDto searchDto)
         {
-            return Response(_virtualizationServerTransaction.GetAllVirtualMachines(searchDto ?? new VirtualMachineSearchDto()));
+            // the caller's own machines, or those of the owner it names and has rights over (every owner's for the host naming none)
+            searchDto = searchDto ?? new VirtualMachineSearchDto();
+            searchDto.OwnerId = searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId;
+            if (!HasRights(searchDto.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Response(_virtualizationServerTransaction.GetAllVirtualMachines(searchDto));
         }
 
         [Route("{virtualMachineId:int:min(1)}/state", Name = "GetVirtualMachineCurrentState")]
         [HttpGet]
         public HttpResponseMessage GetVirtualMachineCurrentState(int virtualMachineId)
         {
-            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            var vm = GetVirtualMachine(virtualMachineId);
             return Response(vm.IsSuccess ? _virtualizationServerTransaction.GetVmCurrentState(vm) : vm);
         }
 
@@ -172,7 +185,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("VirtualMachines", "PauseVirtualMachine", "virtualMachineId", "")]
         public HttpResponseMessage PauseVirtualMachine(int virtualMachineId)
         {
-            return Response(_virtualizationServerTransaction.PauseVirtualMachine(virtualMachineId));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.PauseVirtualMachine(virtualMachineId));
         }
 
         [Route("{virtualMachineId:int:min(1)}/reboot")]
@@ -199,7 +212,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllSnapShots(int virtualMachineId)
         {
-            return Response(_virtualizationServerTransaction.ListSnapShots(virtualMachineId));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.ListSnapShots(virtualMachineId));
         }
 
         [Route("{virtualMachineId:int:min(1)}/snapshots")]
@@ -209,7 +222,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             snapshot = snapshot ?? new SnapShotDetailDto();
             snapshot.VirtualMachineId = virtualMachineId;
-            return Response(_virtualizationServerTransaction.TakeSnapShot(snapshot));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.TakeSnapShot(snapshot));
         }
 
         [Route("{virtualMachineId:int:min(1)}/snapshots/{snapShotId}")]
@@ -217,14 +230,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("VirtualMachines", "ApplySnapShot", "virtualMachineId", "")]
         public HttpResponseMessage ApplySnapShot(int virtualMachineId, int snapShotId)
         {
-            return Response(_virtualizationServerTransaction.ApplySnapShot(new SnapShotDetailDto { VirtualMachineId = virtualMachineId, SnapShotId = snapShotId }));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.ApplySnapShot(new SnapShotDetailDto { VirtualMachineId = virtualMachineId, SnapShotId = snapShotId }));
         }
 
         [Route("snapshots/{snapShotId:int:min(1)}")]
         [HttpGet]
         public HttpResponseMessage GetSnapShotDetail(int snapShotId)
         {
-            return Response(_virtualizationServerTransaction.GetSnapShotDetail(snapShotId));
+            // the snapshot's machine is the one whose owner's rights the caller must have
+            var snapshot = _virtualizationServerTransaction.GetSnapShotDetail(snapShotId);
+            return snapshot.IsSuccess ? WithServerRole(snapshot.VirtualMachineId, (serverRole, vm) => snapshot) : Response(snapshot);
         }
 
         [Route("{virtualMachineId:int:min(1)}/snapshots/{snapshotId:int:min(1)}")]
@@ -232,7 +247,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("VirtualMachines", "DeleteSnapShot", "virtualMachineId", "")]
         public HttpResponseMessage DeleteSnapShot(int virtualMachineId, int snapshotId)
         {
-            return Response(_virtualizationServerTransaction.DeleteSnapShot(virtualMachineId, snapshotId, ApiUserId));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.DeleteSnapShot(virtualMachineId, snapshotId, ApiUserId));
         }
 
         #endregion
@@ -243,7 +258,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetVirtualMachineIpAddresses(int virtualMachineId)
         {
-            return Response(_virtualizationServerTransaction.ListAllVmIpAddress(virtualMachineId));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.ListAllVmIpAddress(virtualMachineId));
         }
 
         [Route("{virtualMachineId:int:min(1)}/ip-addresses/{ipAddressId:int:min(1)}")]
@@ -251,7 +266,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("VirtualMachines", "DeleteVmAssignedIpAddress", "virtualMachineId", "")]
         public HttpResponseMessage DeleteVmAssignedIpAddress(int virtualMachineId, int ipAddressId)
         {
-            return Response(_virtualizationServerTransaction.DeleteVmAssignedIpAddress(virtualMachineId, ipAddressId));
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.DeleteVmAssignedIpAddress(virtualMachineId, ipAddressId));
         }
 
         [Route("{virtualMachineId:int:min(1)}/ip-addresses")]
@@ -260,7 +275,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("VirtualMachines", "AssignVmIpAddresses", "virtualMachineId", "")]
         public HttpResponseMessage AssignVmIpAddresses(int virtualMachineId, AssignVmIpAddressesDto assignVmIpAddressesDto)
         {
-            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            var vm = GetVirtualMachine(virtualMachineId);
             if (!vm.IsSuccess)
             {
                 return Response(vm);
@@ -278,12 +293,30 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #region Helpers
 
         /// <summary>
-        /// Runs the operation on the machine with the settings of its server's role; a machine that is not there is not found.
+        /// Runs the operation on the machine with the settings of its server's role; a machine that is not there is not found,
+        /// one of an owner the caller has no rights over is refused (GetVirtualMachine).
         /// </summary>
         private HttpResponseMessage WithServerRole(int virtualMachineId, Func<ServerRoleDto, VirtualMachineDto, StatusDto> operation)
         {
-            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            var vm = GetVirtualMachine(virtualMachineId);
             return Response(vm.IsSuccess ? operation(_serversTransaction.GetServerRoleDetails(vm.ServerRoleId), vm) : vm);
+        }
+
+        /// <summary>
+        /// The machine's details when the caller has rights over its owner; refused (Unauthorized) when it has not.
+        /// </summary>
+        private VirtualMachineDto GetVirtualMachine(int virtualMachineId, bool thumbnail = false)
+        {
+            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId, thumbnail);
+            return !vm.IsSuccess || HasRights(vm.OwnerId) ? vm : new VirtualMachineDto { IsSuccess = false, HttpStatus = HttpStatusCode.Unauthorized, Message = "Unauthorized" };
+        }
+
+        /// <summary>
+        /// Whether the caller may act for the owner: itself, or the host or reseller above it.
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
         }
 
         #endregion

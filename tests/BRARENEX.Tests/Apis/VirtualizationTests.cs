@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Net.NetworkInformation;
+using Autofac;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
 using BRARENEX.Stubs.VirtualizationAgent;
@@ -11,9 +12,11 @@ using BRARENEX.Workflow.Apis.Models.SnapShot;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
+using Moq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -230,6 +233,35 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, route + "/transfer", new JObject { ["OwnerId"] = 7 });
             Assert.Equal("app2b 2048 120 220 7", HostingServer.Scalar<string>(@"SELECT concat_ws(' ', ""displayname"", ""ramsize"", ""publicvlanid"", ""privatevlanid"", ""ownerid"") FROM ""virtualmachine"""));
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, route + "9/transfer", new JObject { ["OwnerId"] = 7 })).Status);
+        }
+
+        [Fact]
+        public async Task With_the_real_rights_a_customer_is_given_its_own_machines_and_refused_another_customers()
+        {
+            SupportApi.AddCustomers();
+            try
+            {
+                int own = HostingServer.Scalar<int>(@"INSERT INTO ""virtualmachine"" (""displayname"", ""ownerid"", ""serverid"") VALUES ('own1', " + SupportApi.CustomerId + ", " + _server.ServerId + @") RETURNING ""virtualmachineid""");
+                int other = HostingServer.Scalar<int>(@"INSERT INTO ""virtualmachine"" (""displayname"", ""ownerid"", ""serverid"") VALUES ('other1', " + SupportApi.StrangerId + ", " + _server.ServerId + @") RETURNING ""virtualmachineid""");
+                // the tokens as SupportApi's; the users and the rights over them as the back end has them
+                var tokens = new Mock<ITokenTransaction>();
+                tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(SupportApi.User(SupportApi.CustomerId));
+                using (var server = new ApiServer(builder =>
+                {
+                    builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                    builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                }))
+                {
+                    Assert.Equal(new[] { "own1" }, (await server.Send(HttpMethod.Get, "virtualization/virtual-machines", SupportApi.Customer))["VirtualMachines"].Select(v => (string)v["DisplayName"]).ToArray());
+                    await server.Send(HttpMethod.Get, "virtualization/virtual-machines?OwnerId=" + SupportApi.StrangerId, SupportApi.Customer, expected: HttpStatusCode.Unauthorized);
+                    Assert.Equal("own1", (string)(await server.Send(HttpMethod.Get, "virtualization/virtual-machines/" + own, SupportApi.Customer))["DisplayName"]);
+                    await server.Send(HttpMethod.Get, "virtualization/virtual-machines/" + other, SupportApi.Customer, expected: HttpStatusCode.Unauthorized);
+                }
+            }
+            finally
+            {
+                SupportApi.RemoveCustomers();
+            }
         }
 
         [Fact]
