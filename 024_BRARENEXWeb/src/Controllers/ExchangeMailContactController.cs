@@ -419,6 +419,9 @@ namespace BRARENEX.Web.Controllers
             return PartialView("ListMailContactEmailAddresses", new AcceptedDomainCollection(result));
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public JsonResult AddMailContactEmailAddresses(int mailContactId, string emailaddress, string organizationMSOLId = "")
         {
             try
@@ -451,6 +454,9 @@ namespace BRARENEX.Web.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public JsonResult DeleteMailContactEmailAddresses(int mailContactId, string emailaddress, string organizationMSOLId = "")
         {
             try
@@ -465,6 +471,9 @@ namespace BRARENEX.Web.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public JsonResult SetPrimaryMailContactEmailAddresses(int mailContactId, string emailaddress, string organizationMSOLId = "")
         {
             try
@@ -479,6 +488,9 @@ namespace BRARENEX.Web.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public JsonResult SetAsExternalMailContactEmailAddresses(int mailContactId, string emailaddress, string organizationMSOLId = "")
         {
             try

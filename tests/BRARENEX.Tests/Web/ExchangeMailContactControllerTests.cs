@@ -90,5 +90,17 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(true, deleted.Data);
             Assert.Equal("The organization has a mail contact of this address already.", again.ErrorDesc);
         }
+
+        [Fact]
+        public void A_contacts_addresses_are_added_deleted_or_made_primary_or_external_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "AddMailContactEmailAddresses", "DeleteMailContactEmailAddresses", "SetPrimaryMailContactEmailAddresses", "SetAsExternalMailContactEmailAddresses" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExchangeMailContactController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExchangeMailContactController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
     }
 }
