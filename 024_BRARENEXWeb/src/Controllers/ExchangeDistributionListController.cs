@@ -373,18 +373,27 @@ namespace BRARENEX.Web.Controllers
         /// <summary>
         /// organizationMSOLId defaults to empty so callers that have no such id can leave it out.
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeDistributionList-AddExchangeDistributionList", PermissionActions.Alert)]
         public JsonResult AddDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {
             return Json(_serviceClient.AddEmailAddress(distributionListId, emailaddress), JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeDistributionList-AddExchangeDistributionList", PermissionActions.Alert)]
         public JsonResult DeleteDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {
             return Json(_serviceClient.DeleteEmailAddress(distributionListId, emailaddress), JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeDistributionList-AddExchangeDistributionList", PermissionActions.Alert)]
         public JsonResult SetPrimaryDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {

@@ -165,5 +165,17 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "boss@fabrikam.example" }, ((ExchangeDistributionListModel)senders.Model).RecipientsAddresses);
             Assert.Equal(true, senders.ViewBag.Saved);
         }
+
+        [Fact]
+        public void A_lists_addresses_are_added_deleted_or_made_primary_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "AddDistributionListEmailAddresses", "DeleteDistributionListEmailAddresses", "SetPrimaryDistributionListEmailAddresses" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExchangeDistributionListController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExchangeDistributionListController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
     }
 }
