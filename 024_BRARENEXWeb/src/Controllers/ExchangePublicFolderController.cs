@@ -478,6 +478,9 @@ namespace BRARENEX.Web.Controllers
         /// <param name="emailaddress"></param>
         /// <param name="organizationMSOLId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangePublicFolder-AddExchangePublicFolder", PermissionActions.Alert)]
         public JsonResult AddPublicFolderEmailAddresses(int publicFolderId, string emailaddress,string organizationMSOLId)
         {
             if (string.IsNullOrWhiteSpace(emailaddress))
@@ -524,6 +527,9 @@ namespace BRARENEX.Web.Controllers
         /// <param name="emailaddress"></param>
         /// <param name="organizationMSOLId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangePublicFolder-AddExchangePublicFolder", PermissionActions.Alert)]
         public JsonResult DeletePublicFolderEmailAddresses(int publicFolderId, string emailaddress, string organizationMSOLId)
         {
             if (string.IsNullOrWhiteSpace(emailaddress))

@@ -139,6 +139,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "sales@fabrikam.example", "info@fabrikam.example" }, ((ExchangePublicFolderModel)listed.Model).ExchangePublicFolderEmailAddress.Select(a => a.EmailAddress));
         }
 
+        [Fact]
+        public void A_folders_addresses_are_added_or_deleted_only_on_a_post_with_its_token_and_the_rights()
+        {
+            foreach (var action in new[] { "AddPublicFolderEmailAddresses", "DeletePublicFolderEmailAddresses" })
+            {
+                Assert.Null(ServedAction.For(typeof(ExchangePublicFolderController), action, "GET"));
+                var posted = ServedAction.For(typeof(ExchangePublicFolderController), action, "POST");
+                Assert.True(posted.IsDefined(typeof(ValidateAntiForgeryTokenAttribute), true));
+                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
+            }
+        }
+
         private static ExchangePublicFolderController Controller()
         {
             var controller = new ExchangePublicFolderController();
