@@ -234,6 +234,9 @@ namespace BRARENEX.Web.Controllers
 
         #region Delete mail contact
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public ActionResult DeleteMailContact(int mailContactId)
         {
             try
@@ -347,6 +350,9 @@ namespace BRARENEX.Web.Controllers
         #endregion
 
         #region En-Disable mail contact
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeMailContact-AddExchangeMailContact", PermissionActions.Alert)]
         public ActionResult EnDisableMailContact(int mailContactId, bool isDisabled)
         {
             try

@@ -92,9 +92,9 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_contacts_addresses_are_added_deleted_or_made_primary_or_external_only_on_a_post_with_its_token_and_the_rights()
+        public void A_contact_is_deleted_or_switched_and_its_addresses_changed_only_on_a_post_with_its_token_and_the_rights()
         {
-            foreach (var action in new[] { "AddMailContactEmailAddresses", "DeleteMailContactEmailAddresses", "SetPrimaryMailContactEmailAddresses", "SetAsExternalMailContactEmailAddresses" })
+            foreach (var action in new[] { "DeleteMailContact", "EnDisableMailContact", "AddMailContactEmailAddresses", "DeleteMailContactEmailAddresses", "SetPrimaryMailContactEmailAddresses", "SetAsExternalMailContactEmailAddresses" })
             {
                 Assert.Null(ServedAction.For(typeof(ExchangeMailContactController), action, "GET"));
                 var posted = ServedAction.For(typeof(ExchangeMailContactController), action, "POST");
