@@ -234,6 +234,9 @@ namespace BRARENEX.Web.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangeDistributionList-AddExchangeDistributionList", PermissionActions.Alert)]
         public ActionResult DeleteDistributionList(int distributionListId)
         {
             var response = _serviceClient.DeleteDistributionList(distributionListId);

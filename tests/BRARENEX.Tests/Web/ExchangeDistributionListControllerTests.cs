@@ -167,9 +167,9 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_lists_addresses_are_added_deleted_or_made_primary_only_on_a_post_with_its_token_and_the_rights()
+        public void A_list_is_deleted_and_its_addresses_changed_only_on_a_post_with_its_token_and_the_rights()
         {
-            foreach (var action in new[] { "AddDistributionListEmailAddresses", "DeleteDistributionListEmailAddresses", "SetPrimaryDistributionListEmailAddresses" })
+            foreach (var action in new[] { "DeleteDistributionList", "AddDistributionListEmailAddresses", "DeleteDistributionListEmailAddresses", "SetPrimaryDistributionListEmailAddresses" })
             {
                 Assert.Null(ServedAction.For(typeof(ExchangeDistributionListController), action, "GET"));
                 var posted = ServedAction.For(typeof(ExchangeDistributionListController), action, "POST");
