@@ -164,6 +164,9 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         /// <param name="publicFolderId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangePublicFolder-AddExchangePublicFolder", PermissionActions.Alert)]
         public ActionResult DeletePublicFolder(int publicFolderId)
         {
             var response = _exchangePublicFolderServiceClient.DeletePublicFolder(publicFolderId);
@@ -189,6 +192,9 @@ namespace BRARENEX.Web.Controllers
         /// <param name="publicFolderId">The public folder identifier.</param>
         /// <param name="isMailEnabled">if set to <c>true</c> [is mail enabled].</param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
+        [ValidateRights("ExchangePublicFolder-AddExchangePublicFolder", PermissionActions.Alert)]
         public ActionResult EnDisablePublicFolder(int publicFolderId, bool isMailEnabled)
         {
             var publicFolder = _exgMailboxServiceClient.EnableDisablePublicFolder(publicFolderId, isMailEnabled, LoggedInUserId);

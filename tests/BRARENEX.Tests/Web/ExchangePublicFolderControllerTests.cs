@@ -140,9 +140,9 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_folders_addresses_are_added_or_deleted_only_on_a_post_with_its_token_and_the_rights()
+        public void A_folder_is_deleted_or_switched_and_its_addresses_changed_only_on_a_post_with_its_token_and_the_rights()
         {
-            foreach (var action in new[] { "AddPublicFolderEmailAddresses", "DeletePublicFolderEmailAddresses" })
+            foreach (var action in new[] { "DeletePublicFolder", "EnDisablePublicFolder", "AddPublicFolderEmailAddresses", "DeletePublicFolderEmailAddresses" })
             {
                 Assert.Null(ServedAction.For(typeof(ExchangePublicFolderController), action, "GET"));
                 var posted = ServedAction.For(typeof(ExchangePublicFolderController), action, "POST");
