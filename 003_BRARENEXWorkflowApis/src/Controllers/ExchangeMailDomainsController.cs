@@ -172,10 +172,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // this route, so values below zero do not reach this action. This action is named
             // GetExchangemailDomainDetails and, unlike the others, carries no ValidateModel
             // attribute.
-            var mailDomain = ExchangeMailDomainTransaction.GetExchangemailDomainDetails(exgMaildomainId);
-            return mailDomain == null
+            return Answer(exgMaildomainId, mailDomain => mailDomain == null
                 ? ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.MailDomainNotOnServer)
-                : ActionContext.Request.CreateResponse(HttpStatusCode.OK, mailDomain);
+                : ActionContext.Request.CreateResponse(HttpStatusCode.OK, mailDomain));
         }
         /// <summary>
         /// EditExchangeMailDomain
@@ -194,7 +193,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // attribute selects the action.
             input.MailDomainId = exgMaildomainId;
             input.UpdatedBy = ApiUserId;
-            return Answer(ExchangeMailDomainTransaction.UpdateMailDomainType(input));
+            return Answer(exgMaildomainId, mailDomain => Answer(ExchangeMailDomainTransaction.UpdateMailDomainType(input)));
         }
 
         /// <summary>
@@ -210,7 +209,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The delete action is audited by the same "exgMaildomainId" parameter as edit, so the
             // audit records for one domain share one key. The min(0) constraint also applies here,
             // so an id of zero is accepted by routing and negative ids are not.
-            return Answer(ExchangeMailDomainTransaction.DeleteOrganizationMailDomain(exgMaildomainId, ApiUserId));
+            return Answer(exgMaildomainId, mailDomain => Answer(ExchangeMailDomainTransaction.DeleteOrganizationMailDomain(exgMaildomainId, ApiUserId)));
         }
 
         /// <summary>
@@ -231,7 +230,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // in the trail.
             input.MailDomainId = exgMaildomainId;
             input.UpdatedBy = ApiUserId;
-            return Answer(ExchangeMailDomainTransaction.EnableDisableMailDomain(input));
+            return Answer(exgMaildomainId, mailDomain => Answer(ExchangeMailDomainTransaction.EnableDisableMailDomain(input)));
         }
         #endregion
 
@@ -243,6 +242,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private HttpResponseMessage Answer(StatusDto result)
         {
             return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
+
+        /// <summary>
+        /// The action's answer for the domain (null when there is none), run only when the caller
+        /// has rights over its organization's owner, as the journal rules' routes check it: else
+        /// 500 with the reason.
+        /// </summary>
+        private HttpResponseMessage Answer(int exgMaildomainId, System.Func<ExchangeMailDomainDto, HttpResponseMessage> action)
+        {
+            var mailDomain = ExchangeMailDomainTransaction.GetExchangemailDomainDetails(exgMaildomainId);
+            var response = mailDomain == null ? null : UserPermissionValidationService.ValidatePermissions(mailDomain.OrganizationId, exgMaildomainId, OrganizationTransaction, UserPermissionTransaction, organization => action(mailDomain));
+            return response == null ? action(null) : response.Status == AppResponseStatus.Failed
+                ? ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError, response) : (HttpResponseMessage)response.Result;
         }
 
         #endregion
