@@ -108,9 +108,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route constraint min(1) rejects ids of zero or less before this action runs, so the
       // transaction always gets a positive id.
-      var details = _exgMailboxTransaction.GetExgMailboxDetails(exgMailboxId);
-      details.IsDisabled = input.IsDisabled;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(details));
+      return ForMailbox(exgMailboxId, details =>
+      {
+        details.IsDisabled = input.IsDisabled;
+        return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(details));
+      });
     }
 
     // GET api/<controller>/5
@@ -125,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route name GetExgMailboxDetails must stay unique, because other code can look routes
       // up by name.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetExgMailboxDetails(exgMailboxId));
+      return ForMailbox(exgMailboxId, details => HttpResponseBuilder.BuildResponse(this, details));
     }
 
     // DELETE api/<controller>/5
@@ -140,7 +142,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Any delete operation for the server agent is started inside the transaction. This action
       // only returns whatever response that call produces.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId));
+      return ForMailbox(exgMailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId)));
     }
 
     // GET api/<controller>
@@ -154,8 +156,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // With [FromUri], the search values come from the query string, so a GET without a body can
       // still filter.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetAllExgMailboxes(searchDto));
+      return ForOrganization(searchDto == null ? 0 : searchDto.OrganizationId, () => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.GetAllExgMailboxes(searchDto)));
     }
 
     // UPDATE api/exchange/mailboxes/5/async-policies
@@ -169,9 +171,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // non-numeric ids are therefore not rejected by routing.
       // The in-progress and failed flags returned through the out parameters are discarded. Only
       // the return value decides the HTTP response.
-      return HttpResponseBuilder.BuildResponse(this,
+      return ForMailbox(exgMailboxId, details => HttpResponseBuilder.BuildResponse(this,
          _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId, Username = input.Username,
-             IsActivated = input.IsActivated, ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
+             IsActivated = input.IsActivated, ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy })));
     }
 
     // GET api/exchange/mailboxes/5/async-policies
@@ -198,9 +200,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Only the alias and name are taken from the body. Any other fields on the DTO are ignored
       // by this action.
-      return HttpResponseBuilder.BuildResponse(this,
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = ConditionalApiUserId, ArchiveAlias = arcMbxDet.ArchiveAlias,
-          ArchiveName = arcMbxDet.ArchiveName }));
+          ArchiveName = arcMbxDet.ArchiveName })));
     }
 
     /// <summary>
@@ -252,8 +254,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // This route is separate from the plain archive PUT, so a status change and a property
       // update never share one request.
       arcMbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder
-        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(arcMbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder
+        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(arcMbxDet)));
     }
 
     /// <summary>
@@ -339,9 +341,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // becomes the response.
       // The email and its type are passed as given. Checks for duplicates or invalid types, if
       // any, happen in the transaction.
-      return HttpResponseBuilder.BuildResponse(this,
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.AddUserEmailAddresses(new AddUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
-          EmailAddress = mbxDet.Email, EmailType = mbxDet.EmailType }));
+          EmailAddress = mbxDet.Email, EmailType = mbxDet.EmailType })));
     }
 
     /// <summary>
@@ -359,9 +361,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded, as in the other address actions.
       // The DTO is bound from the query string because this is a DELETE. Its Email value is turned
       // into a list, so one request can remove several addresses.
-      return HttpResponseBuilder.BuildResponse(this,
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.DeleteUserEmailAddresses(new DeleteUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
-          EmailAddress = mbxDet.Email }));
+          EmailAddress = mbxDet.Email })));
     }
 
     /// <summary>
@@ -378,8 +380,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The flags are discarded. The result of the primary-address change shows only through the
       // return value.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username, EmailAddress = mbxDet.Email }));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username, EmailAddress = mbxDet.Email })));
     }
     /// <summary>
     /// Get the send on behalf user list of an exchange User mailbox
@@ -940,6 +942,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // This is a read-only lookup, so it has no audit.
       return HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.GetMailboxAutoReplyConfiguration(mailboxId));
+    }
+
+    #endregion
+
+    #region Private Methods
+
+    /// <summary>
+    /// The action's answer for the mailbox (its details), run only when the caller has rights over
+    /// its organization's owner, as ForOrganization.
+    /// </summary>
+    private HttpResponseMessage ForMailbox(int mailboxId, Func<ExgMailboxDto, HttpResponseMessage> action)
+    {
+      var details = _exgMailboxTransaction.GetExgMailboxDetails(mailboxId);
+      return ForOrganization(details == null ? 0 : details.OrganizationId, () => action(details));
+    }
+
+    /// <summary>
+    /// The action's answer, run (for an organization, 0 for none) only when the caller has rights
+    /// over the organization's owner, as the journal rules' routes check it: else 500 with the reason.
+    /// </summary>
+    private HttpResponseMessage ForOrganization(int organizationId, Func<HttpResponseMessage> action)
+    {
+      var response = organizationId == 0 ? null : UserPermissionValidationService.ValidatePermissions(organizationId, organizationId, _organizationTransaction, _userPermTransaction, organization => action());
+      return response == null ? action() : response.Status == AppResponseStatus.Failed
+        ? Request.CreateResponse(System.Net.HttpStatusCode.InternalServerError, response) : (HttpResponseMessage)response.Result;
     }
 
     #endregion

@@ -3,10 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Autofac;
 using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Stubs.ExchangeAgent;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -153,6 +156,37 @@ namespace BRARENEX.Tests.Apis
             Assert.Contains("ann@fabrikam.example: ", answer.ToString());
             Assert.Equal("Bob Fox", _exchange.RecipientOf("bob@fabrikam.example").Mailbox.DisplayName);
             Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
+        }
+
+        [Fact]
+        public async Task With_the_real_rights_a_customer_is_refused_another_customers_mailbox_and_mail_domain()
+        {
+            SupportApi.AddCustomers();
+            try
+            {
+                int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DefaultDomain"] = "fabrikam.example", ["OwnerId"] = SupportApi.StrangerId }))["OrganizationId"];
+                int id = (int)(await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee")))["MailboxId"];
+                int domainId = (int)(await _server.Ok(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "sales.example", ["OrganizationId"] = organizationId, ["MailDomainType"] = "Authoritative" }))["MailDomainId"];
+                // the tokens as SupportApi's; the users and the rights over them as the back end has them
+                var tokens = new Mock<ITokenTransaction>();
+                tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(SupportApi.User(SupportApi.CustomerId));
+                using (var server = new ApiServer(builder =>
+                {
+                    builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                    builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                }))
+                {
+                    await server.Send(HttpMethod.Get, "exchange/mailboxes?OrganizationId=" + organizationId, SupportApi.Customer, expected: HttpStatusCode.InternalServerError);
+                    await server.Send(HttpMethod.Delete, "exchange/mailboxes/" + id, SupportApi.Customer, expected: HttpStatusCode.InternalServerError);
+                    await server.Send(HttpMethod.Delete, "exchange/mail-domains/" + domainId, SupportApi.Customer, expected: HttpStatusCode.InternalServerError);
+                }
+                Assert.Equal("Ann Lee", _exchange.RecipientOf("ann@fabrikam.example").Mailbox.DisplayName);
+                Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"" WHERE ""exchangemailboxid"" = " + id) + HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"" WHERE ""maildomainid"" = " + domainId));
+            }
+            finally
+            {
+                SupportApi.RemoveCustomers();
+            }
         }
     }
 }
