@@ -323,7 +323,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserMailboxEmailAddresses(int mailboxId)
     {
       // This is a read-only lookup, so it has no Audit or ValidateModel attribute.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserEmailAddresses(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserEmailAddresses(mailboxId)));
     }
     /// <summary>
     /// Add an email address to an exchange User mailbox
