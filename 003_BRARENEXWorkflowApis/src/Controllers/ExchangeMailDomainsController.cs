@@ -247,12 +247,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// The action's answer for the domain (null when there is none), run only when the caller
         /// has rights over its organization's owner, as the journal rules' routes check it: else
-        /// 500 with the reason.
+        /// 500 with the reason. A domain left of no organization has no owner to check, as an
+        /// organization of none.
         /// </summary>
         private HttpResponseMessage Answer(int exgMaildomainId, System.Func<ExchangeMailDomainDto, HttpResponseMessage> action)
         {
             var mailDomain = ExchangeMailDomainTransaction.GetExchangemailDomainDetails(exgMaildomainId);
-            var response = mailDomain == null ? null : UserPermissionValidationService.ValidatePermissions(mailDomain.OrganizationId, exgMaildomainId, OrganizationTransaction, UserPermissionTransaction, organization => action(mailDomain));
+            var response = mailDomain == null || OrganizationTransaction.GetOrganizationDetails(mailDomain.OrganizationId) == null ? null : UserPermissionValidationService.ValidatePermissions(mailDomain.OrganizationId, exgMaildomainId, OrganizationTransaction, UserPermissionTransaction, organization => action(mailDomain));
             return response == null ? action(null) : response.Status == AppResponseStatus.Failed
                 ? ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError, response) : (HttpResponseMessage)response.Result;
         }
