@@ -308,9 +308,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
       // The username and password come from the body. The mailbox id from the route is passed
       // alongside them, not derived from them.
-      return HttpResponseBuilder.BuildResponse(this,
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.ChangeUserMailboxPassword(new UserMailboxPasswordDto { MailboxId = mailboxId, Username = input.Username,
-          Password = input.Password }));
+          Password = input.Password })));
     }
 
     /// <summary>
