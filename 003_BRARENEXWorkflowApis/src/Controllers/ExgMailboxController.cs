@@ -182,8 +182,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetExgMailboxASyncPolicy(int exgMailboxId)
     {
       // This route also has no min(1) constraint, so any integer id reaches the transaction.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetExgMailboxASyncPolicy(new GetExgMailboxASyncPolicyDto { MailboxId = exgMailboxId }));
+      return ForMailbox(exgMailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.GetExgMailboxASyncPolicy(new GetExgMailboxASyncPolicyDto { MailboxId = exgMailboxId })));
     }
 
     /// <summary>
@@ -217,8 +217,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The summary describes a mailbox with no archive returning a disabled status with default
       // values. That behaviour belongs to the transaction, not to this action.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetArchiveMailboxSettings(new GetArchiveMailboxSettingsDto { MailboxId = mailboxId }));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.GetArchiveMailboxSettings(new GetArchiveMailboxSettingsDto { MailboxId = mailboxId })));
     }
 
     /// <summary>
@@ -236,7 +236,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The whole DTO is passed through unchanged. Field-level rules depend on ValidateModel and
       // on the transaction.
       arcMbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxQuota(arcMbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxQuota(arcMbxDet)));
     }
 
     /// <summary>
@@ -274,8 +274,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The Audit attribute names its key parameter "exgMailboxId", while this action's parameter
       // is mailboxId.
       input.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateUserMailboxGeneralProperties(input));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.UpdateUserMailboxGeneralProperties(input)));
     }
 
     /// <summary>
@@ -289,7 +289,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route name GetUserMailboxGeneralProperties must stay unique, because other code can
       // look routes up by name.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxGeneralProperties(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxGeneralProperties(mailboxId)));
     }
     /// <summary>
     /// Change Password of an exchange User mailbox
@@ -394,8 +394,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // One transaction method serves every member list. The enum value alone picks which list is
       // read, so the same value must be used in the matching add and remove actions.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserSendOnBehalfUsers(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserSendOnBehalfUsers(mailboxId)));
     }
     /// <summary>
     /// Add a list of users(or a single user) to the send on behalf list of an exchange User mailbox
@@ -415,8 +415,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // Adding uses HTTP PUT on the same route that GET reads, and removing uses DELETE on that
       // route.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddUserSendOnBehalfUsers(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.AddUserSendOnBehalfUsers(mbxDet)));
     }
 
     /// <summary>
@@ -439,7 +439,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The enum value here must match the one in the GET and PUT actions for send-on-behalf.
       // Otherwise a different list would be changed.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendOnBehalfUsers(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendOnBehalfUsers(mbxDet)));
     }
 
     /// <summary>
@@ -453,7 +453,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route name GetUserMailboxAdvancedProperties must stay unique, because other code can
       // look routes up by name.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxAdvancedProperties(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxAdvancedProperties(mailboxId)));
     }
 
     /// <summary>
@@ -471,8 +471,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The whole DTO is passed through unchanged to the transaction.
       input.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateUserMailboxAdvancedProperties(input));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.UpdateUserMailboxAdvancedProperties(input)));
     }
 
     /// <summary>
@@ -486,8 +486,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This reads the accepted senders through the shared member-list method, keyed by
       // AcceptMessagesOnlyFromList.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserAcceptedSenders(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserAcceptedSenders(mailboxId)));
     }
 
     /// <summary>
@@ -507,8 +507,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // AcceptMessagesOnlyFromList must match the value used in the GET and DELETE actions for
       // accepted senders.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddUserAcceptedSenders(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.AddUserAcceptedSenders(mbxDet)));
     }
 
     /// <summary>
@@ -529,7 +529,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the accepted-senders GET and PUT actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserAcceptedSenders(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserAcceptedSenders(mbxDet)));
     }
 
     /// <summary>
@@ -543,8 +543,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This reads the rejected senders through the shared member-list method, keyed by
       // RejectMessagesOnlyFromList.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserRejectedSenders(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserRejectedSenders(mailboxId)));
     }
 
     /// <summary>
@@ -563,8 +563,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // RejectMessagesOnlyFromList must match the rejected-senders GET and DELETE actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddUserRejectedSenders(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.AddUserRejectedSenders(mbxDet)));
     }
 
     /// <summary>
@@ -585,7 +585,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the rejected-senders GET and PUT actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserRejectedSenders(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserRejectedSenders(mbxDet)));
     }
 
     /// <summary>
@@ -599,8 +599,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This reads full-access members through the shared member-list method, keyed by
       // FullAccessList.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserFullAccessPermission(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserFullAccessPermission(mailboxId)));
     }
 
     /// <summary>
@@ -619,8 +619,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // FullAccessList must match the full-access GET and DELETE actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddUserFullAccessPermission(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.AddUserFullAccessPermission(mbxDet)));
     }
 
     /// <summary>
@@ -641,7 +641,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the full-access GET and PUT actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserFullAccessPermission(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserFullAccessPermission(mbxDet)));
     }
 
     /// <summary>
@@ -660,8 +660,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // SendAsPermissionsList must match the send-as GET and DELETE actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddUserSendAsPermission(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.AddUserSendAsPermission(mbxDet)));
     }
 
     /// <summary>
@@ -682,7 +682,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the send-as GET and PUT actions.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendAsPermission(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendAsPermission(mbxDet)));
     }
 
     /// <summary>
@@ -695,8 +695,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserSendAsPermission(int mailboxId)
     {
       // This reads the send-as list through the shared member-list method.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserSendAsPermission(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserSendAsPermission(mailboxId)));
     }
 
     /// <summary>
@@ -709,8 +709,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserForwardingAddress(int mailboxId)
     {
       // The forwarding address is read through its own method, not through the member-list method.
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetUserForwardingAddress(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.GetUserForwardingAddress(mailboxId)));
     }
 
     /// <summary>
@@ -732,7 +732,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The alias, both forwarding targets and the deliver-and-forward flag are passed separately.
       // How they combine is decided by the transaction.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateUserForwardingAddress(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateUserForwardingAddress(mbxDet)));
     }
 
     /// <summary>
@@ -745,7 +745,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserStatistics(int mailboxId)
     {
       // This is a read-only statistics lookup with no audit.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserStatistics(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserStatistics(mailboxId)));
     }
 
     /// <summary>
@@ -758,7 +758,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetMailboxLitigationHoldSettings(int mailboxId)
     {
       // This read uses no API user id, unlike the membership read.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetMailboxLitigationHoldSettings(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetMailboxLitigationHoldSettings(mailboxId)));
     }
 
     /// <summary>
@@ -777,8 +777,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The settings DTO is passed through unchanged to the transaction.
       mbxLitigationHoldSettingsDto.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mbxLitigationHoldSettingsDto));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mbxLitigationHoldSettingsDto)));
     }
     /// <summary>
     /// Get all list objects( Distribution groups and mailing contacts) that an exhchange Mailbox belongs to
@@ -790,8 +790,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetAllListsOfUserMailbox(int mailboxId)
     {
       // Membership reads pass the API user id as well as the mailbox id.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetAllListsOfUserMailbox(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.GetAllListsOfUserMailbox(mailboxId)));
     }
 
     /// <summary>
@@ -810,10 +810,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The transaction call ends in "Check". The response reflects whatever that call returns for
       // the given recipients.
-      return
+      return ForMailbox(mailboxId, details =>
           HttpResponseBuilder.BuildResponse(this,
               _exgMailboxTransaction.AddUserMailboxToListCheck(ConditionalApiUserId, mailboxId,
-                  input.ToList<IExchangeRecipient>()));
+                  input.ToList<IExchangeRecipient>())));
     }
 
     /// <summary>
@@ -834,10 +834,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage RemoveUserMailboxFromList(int mailboxId, [FromBody] ExchangeRecipientListDto input)
     {
       // The recipient list comes from the body of a DELETE because of [FromBody].
-      return
+      return ForMailbox(mailboxId, details =>
         HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.RemoveUserMailboxFromListCheck(ConditionalApiUserId, mailboxId,
-            input.ToList<IExchangeRecipient>()));
+            input.ToList<IExchangeRecipient>())));
     }
 
     /// <summary>
@@ -926,8 +926,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The whole DTO is passed through unchanged. Any default limiting replies to senders within
       // the organization is applied by the transaction.
       mbxDet.MailboxId = mailboxId;
-      return HttpResponseBuilder.BuildResponse(this,
-           _exgMailboxTransaction.SetUserAutoReplyConfiguration(mbxDet));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+           _exgMailboxTransaction.SetUserAutoReplyConfiguration(mbxDet)));
     }
 
     /// <summary>
@@ -940,8 +940,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetMailboxAutoReplyConfiguration(int mailboxId)
     {
       // This is a read-only lookup, so it has no audit.
-      return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetMailboxAutoReplyConfiguration(mailboxId));
+      return ForMailbox(mailboxId, details => HttpResponseBuilder.BuildResponse(this,
+        _exgMailboxTransaction.GetMailboxAutoReplyConfiguration(mailboxId)));
     }
 
     #endregion
