@@ -89,7 +89,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         return HttpResponseBuilder.BuildResponse(this, input);
       }
       input.ResellerTenantId = input.ResellerTenantId ?? organization.OwnerId;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
+      return ForOrganization(input.OrganizationId, () => HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId))));
     }
 
     // PUT api/<controller>/5
@@ -884,9 +884,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         return HttpResponseBuilder.BuildResponse(this, new ExgBulkMailboxDto { IsSuccess = false, ErrorCode = message, Message = message });
       }
       input.ApiUserId = this.ConditionalApiUserId;
-      return
+      return ForOrganization(input.OrganizationId, () =>
           HttpResponseBuilder.BuildResponse(this,
-              this._exgMailboxTransaction.AddExgBulkMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
+              this._exgMailboxTransaction.AddExgBulkMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId))));
     }
 
     /// <summary>
@@ -907,8 +907,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // under the mailboxes prefix.
       inputDto.ApiUserId = this.ConditionalApiUserId;
       inputDto.OrganizationId = organizationId;
-      return
-        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.UpdateExgBulkMailbox(inputDto));
+      return ForOrganization(organizationId, () =>
+        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.UpdateExgBulkMailbox(inputDto)));
     }
 
     /// <summary>

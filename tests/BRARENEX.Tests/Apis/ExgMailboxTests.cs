@@ -180,7 +180,9 @@ namespace BRARENEX.Tests.Apis
                     await server.Send(HttpMethod.Put, "exchange/mailboxes/" + id + "/change-password", SupportApi.Customer, new JObject { ["Username"] = "ann", ["Password"] = "Secret-34cd" }, HttpStatusCode.InternalServerError);
                     await server.Send(HttpMethod.Delete, "exchange/mailboxes/" + id, SupportApi.Customer, expected: HttpStatusCode.InternalServerError);
                     await server.Send(HttpMethod.Delete, "exchange/mail-domains/" + domainId, SupportApi.Customer, expected: HttpStatusCode.InternalServerError);
+                    await server.Send(HttpMethod.Post, "exchange/mailboxes", SupportApi.Customer, Mailbox(organizationId, "eve", "Eve Ray"), HttpStatusCode.InternalServerError);
                 }
+                Assert.Null(_exchange.RecipientOf("eve@fabrikam.example"));
                 Assert.Equal("Ann Lee", _exchange.RecipientOf("ann@fabrikam.example").Mailbox.DisplayName);
                 Assert.Equal("Secret-12ab", _exchange.RecipientOf("ann@fabrikam.example").Password);
                 Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"" WHERE ""exchangemailboxid"" = " + id) + HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"" WHERE ""maildomainid"" = " + domainId));
