@@ -293,25 +293,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildisclaimer"""));
         }
 
-        [Fact]
-        public void The_panel_deletes_or_switches_a_disclaimer_only_on_a_post_with_its_token_and_the_rights()
+        [Theory]
+        [InlineData(typeof(BRARENEX.Web.Controllers.ExchangeMailDisclaimerController), "DeleteMailDisclaimer", "EnDisableMailDisclaimer")]
+        [InlineData(typeof(BRARENEX.Web.Controllers.ExchangeJournalRuleController), "DeleteJournalRule", "EnDisableJournalRule")]
+        public void The_panel_deletes_or_switches_a_disclaimer_or_journal_rule_only_on_a_post_with_its_token_and_the_rights(System.Type controller, string delete, string switchState)
         {
-            foreach (var action in new[] { "DeleteMailDisclaimer", "EnDisableMailDisclaimer" })
+            foreach (var action in new[] { delete, switchState })
             {
-                var controller = typeof(BRARENEX.Web.Controllers.ExchangeMailDisclaimerController);
-                Assert.Null(BRARENEX.Tests.Web.ServedAction.For(controller, action, "GET"));
-                var posted = BRARENEX.Tests.Web.ServedAction.For(controller, action, "POST");
-                Assert.True(posted.IsDefined(typeof(System.Web.Mvc.ValidateAntiForgeryTokenAttribute), true));
-                Assert.True(posted.IsDefined(typeof(BRARENEX.Web.Attributes.ActionFilter.ValidateRightsAttribute), true));
-            }
-        }
-
-        [Fact]
-        public void The_panel_deletes_or_switches_a_journal_rule_only_on_a_post_with_its_token_and_the_rights()
-        {
-            foreach (var action in new[] { "DeleteJournalRule", "EnDisableJournalRule" })
-            {
-                var controller = typeof(BRARENEX.Web.Controllers.ExchangeJournalRuleController);
                 Assert.Null(BRARENEX.Tests.Web.ServedAction.For(controller, action, "GET"));
                 var posted = BRARENEX.Tests.Web.ServedAction.For(controller, action, "POST");
                 Assert.True(posted.IsDefined(typeof(System.Web.Mvc.ValidateAntiForgeryTokenAttribute), true));

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
-using System.Web;
 using System.Web.Mvc;
-using System.Web.Routing;
 using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Models.SharePoint;
-using Moq;
 using Xunit;
 
 namespace BRARENEX.Tests.Web
@@ -77,22 +73,8 @@ namespace BRARENEX.Tests.Web
         [Fact]
         public void A_site_is_deleted_by_a_post_and_a_plain_GET_to_the_delete_finds_no_action()
         {
-            // the action MVC picks for a request of this method to SharePointSites/DeleteSite
-            ActionDescriptor Delete(string method)
-            {
-                var request = new Mock<HttpRequestBase>();
-                request.SetupGet(r => r.HttpMethod).Returns(method);
-                request.SetupGet(r => r.Headers).Returns(new NameValueCollection());
-                request.SetupGet(r => r.Form).Returns(new NameValueCollection());
-                request.SetupGet(r => r.QueryString).Returns(new NameValueCollection { ["spsiteId"] = "4" });
-                var http = new Mock<HttpContextBase>();
-                http.SetupGet(h => h.Request).Returns(request.Object);
-                var controller = new SharePointSitesController();
-                return new ReflectedControllerDescriptor(typeof(SharePointSitesController)).FindAction(new ControllerContext(new RequestContext(http.Object, new RouteData()), controller), "DeleteSite");
-            }
-
-            Assert.NotNull(Delete("POST"));
-            Assert.Null(Delete("GET"));
+            Assert.NotNull(ServedAction.For(typeof(SharePointSitesController), "DeleteSite", "POST"));
+            Assert.Null(ServedAction.For(typeof(SharePointSitesController), "DeleteSite", "GET"));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -80,22 +79,8 @@ namespace BRARENEX.Tests.Web
         [Fact]
         public void Skype_is_disabled_by_a_post_and_a_plain_GET_to_the_delete_finds_no_action()
         {
-            // the action MVC picks for a request of this method to SkypeOrganizations/DeleteOrganization
-            ActionDescriptor Delete(string method)
-            {
-                var request = new Mock<HttpRequestBase>();
-                request.SetupGet(r => r.HttpMethod).Returns(method);
-                request.SetupGet(r => r.Headers).Returns(new NameValueCollection());
-                request.SetupGet(r => r.Form).Returns(new NameValueCollection());
-                request.SetupGet(r => r.QueryString).Returns(new NameValueCollection { ["organizationId"] = "9" });
-                var http = new Mock<HttpContextBase>();
-                http.SetupGet(h => h.Request).Returns(request.Object);
-                var controller = new SkypeOrganizationsController();
-                return new ReflectedControllerDescriptor(typeof(SkypeOrganizationsController)).FindAction(new ControllerContext(new RequestContext(http.Object, new RouteData()), controller), "DeleteOrganization");
-            }
-
-            Assert.NotNull(Delete("POST"));
-            Assert.Null(Delete("GET"));
+            Assert.NotNull(ServedAction.For(typeof(SkypeOrganizationsController), "DeleteOrganization", "POST"));
+            Assert.Null(ServedAction.For(typeof(SkypeOrganizationsController), "DeleteOrganization", "GET"));
         }
 
         /// <summary>

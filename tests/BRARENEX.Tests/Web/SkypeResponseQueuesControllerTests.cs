@@ -83,22 +83,8 @@ namespace BRARENEX.Tests.Web
         [Fact]
         public void A_queue_is_deleted_by_a_post_and_a_plain_GET_to_the_delete_finds_no_action()
         {
-            // the action MVC picks for a request of this method to SkypeResponseQueues/DeleteSkypeQueue
-            ActionDescriptor Delete(string method)
-            {
-                var request = new Mock<HttpRequestBase>();
-                request.SetupGet(r => r.HttpMethod).Returns(method);
-                request.SetupGet(r => r.Headers).Returns(new NameValueCollection());
-                request.SetupGet(r => r.Form).Returns(new NameValueCollection());
-                request.SetupGet(r => r.QueryString).Returns(new NameValueCollection { ["queueId"] = "3" });
-                var http = new Mock<HttpContextBase>();
-                http.SetupGet(h => h.Request).Returns(request.Object);
-                var controller = new SkypeResponseQueuesController();
-                return new ReflectedControllerDescriptor(typeof(SkypeResponseQueuesController)).FindAction(new ControllerContext(new RequestContext(http.Object, new RouteData()), controller), "DeleteSkypeQueue");
-            }
-
-            Assert.NotNull(Delete("POST"));
-            Assert.Null(Delete("GET"));
+            Assert.NotNull(ServedAction.For(typeof(SkypeResponseQueuesController), "DeleteSkypeQueue", "POST"));
+            Assert.Null(ServedAction.For(typeof(SkypeResponseQueuesController), "DeleteSkypeQueue", "GET"));
         }
 
         [Fact]
