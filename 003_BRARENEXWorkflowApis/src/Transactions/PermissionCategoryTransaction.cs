@@ -166,16 +166,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         // type throws NullReferenceException.
                         var currentParents = permissionsCategoryDto.CategoryPermissions.Where(i => i.PermissionType.Contains("parent")).ToList();
 
-                        // This runs once for each outer permission and overwrites every parent's
-                        // INHERIT_FLAG with that permission's flag. After the loop, each parent
-                        // holds the flag of the last permission in the list.
+                        // This runs once for each outer permission and writes every parent's
+                        // INHERIT_FLAG with the parent's own flag.
                         foreach (var parent in currentParents)
                         {
                             var currentPermission = _Request.Get<PERMISSION_CATEGORY_PERMISSION>().FirstOrDefault(i => i.PERMISSION_ID == parent.PermissionId);
 
                             if (currentPermission != null)
                             {
-                                currentPermission.INHERIT_FLAG = permission.InheritFlag;
+                                currentPermission.INHERIT_FLAG = parent.InheritFlag;
 
                                 _Request.Update(currentPermission);
                                 _Request.Save();

@@ -85,6 +85,27 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new bool?[] { true, false }, listed.Select(p => p.IsPermitted));
         }
 
+        [Fact]
+        public void An_update_gives_each_parent_its_own_inherit_flag()
+        {
+            new PermissionCategoryTransaction().UpdatePermissions(new PermissionCategoryDto
+            {
+                CategoryId = 9001,
+                CategoryPermissions = new List<PermissionCategoryPermissionDto>
+                {
+                    new PermissionCategoryPermissionDto { PermissionId = 9010, PermissionName = "Create site", PermissionType = "parent", InheritFlag = true },
+                    new PermissionCategoryPermissionDto { PermissionId = 9012, PermissionName = "Delete site", PermissionType = "parent", InheritFlag = false }
+                }
+            });
+
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(@"SELECT string_agg(permission_id || ':' || inherit_flag, ',' ORDER BY permission_id) FROM ""permission_category_permission"" WHERE permission_id IN (9010, 9012)", connection))
+            {
+                connection.Open();
+                Assert.Equal("9010:true,9012:false", command.ExecuteScalar());
+            }
+        }
+
         private static void Sql(string sql)
         {
             using (var connection = new NpgsqlConnection(ConnectionString))
