@@ -30,6 +30,7 @@ namespace BRARENEX.Tests.Apis
         private readonly HttpListener _filter = new HttpListener();
         private readonly HashSet<string> _protected = new HashSet<string>();
         private readonly List<string> _calls = new List<string>();
+        private bool _emptyErrors;
 
         public ApplicationsRoutesTests()
         {
@@ -85,6 +86,15 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(0, (int?)(await Send(HttpMethod.Get, "applications/spamexperts?OwnerId=0"))["TotalRecords"] ?? 0);
         }
 
+        [Fact]
+        public async Task A_reply_carrying_an_empty_error_list_is_a_success()
+        {
+            _emptyErrors = true;
+            var enabled = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
+
+            Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
+        }
+
         #region Helpers
 
         private async Task<JToken> Send(HttpMethod method, string path, JObject body = null)
@@ -97,7 +107,8 @@ namespace BRARENEX.Tests.Apis
         }
 
         /// <summary>
-        /// The filter's API: enables a domain it does not protect yet and disables one it does.
+        /// The filter's API: enables a domain it does not protect yet and disables one it does;
+        /// with _emptyErrors its success carries an empty error list.
         /// </summary>
         private void Answer()
         {
@@ -112,7 +123,7 @@ namespace BRARENEX.Tests.Apis
                 lock (_calls) _calls.Add(context.Request.Url.Query.TrimStart('?'));
                 bool done = enable ? _protected.Add(domain) : _protected.Remove(domain);
                 string body = done
-                    ? "{\"messages\":{\"success\":[\"done\"]},\"result\":[\"" + domain + "\"]}"
+                    ? "{\"messages\":{" + (_emptyErrors ? "\"error\":[]," : "") + "\"success\":[\"done\"]},\"result\":[\"" + domain + "\"]}"
                     : "{\"messages\":{\"error\":[\"" + domain + " is " + (enable ? "already" : "not") + " protected\"]}}";
                 var bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.ContentType = "application/json";

@@ -149,7 +149,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.AntiSpam
                 _response = JsonConvert.DeserializeObject<APIResponse>(message, settings);
                 // Any error entry marks failure; all errors are concatenated with no separator
                 // between entries.
-                if ((null != _response) && (null != _response._messages) && (null != _response._messages._errorMessages))
+                if ((null != _response) && (null != _response._messages) && (null != _response._messages._errorMessages) && _response._messages._errorMessages.Length > 0)
                 {
                     for (var i = 0; i < _response._messages._errorMessages.Length; ++i)
                     {
