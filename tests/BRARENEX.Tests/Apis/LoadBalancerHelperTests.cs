@@ -101,6 +101,34 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(free, _helper.GetSeverRoleIdForVirtualization(UserId, 7, "", 40, 2048, 2, 0, ref templateId, ref errorCode));
         }
 
+        [Fact]
+        public void A_dedicated_node_holding_the_customers_website_on_its_web_role_is_picked_though_another_node_comes_first()
+        {
+            Setting("AutoSettings", "on");
+            var first = AddServer("vm1", 7, 0, "OVH");
+            var dedicated = AddServer("vm2", 7, 0, "OVH");
+            AddServer("vm2", 1, 0, null, dedicated);
+            Website(dedicated, UserId);
+            Sql(@"INSERT INTO ""vmostemplate"" (""displayname"", ""serverid"", ""roleid"") VALUES ('test-lb', " + dedicated + ", 7), ('test-lb', " + first + @", 7);
+                  INSERT INTO ""dedicatedserversetting"" (""serverid"", ""userid"") VALUES (" + dedicated + ", 9401)");
+            int templateId = 0;
+            string errorCode = null;
+
+            Assert.Equal(dedicated, _helper.GetSeverRoleIdForVirtualization(UserId, 7, "", 40, 2048, 2, 0, ref templateId, ref errorCode));
+        }
+
+        [Fact]
+        public void With_automatic_placement_a_virtual_machine_goes_to_a_node_of_no_provider()
+        {
+            Setting("AutoSettings", "on");
+            var node = AddServer("vm1", 7, 0, null);
+            Sql(@"INSERT INTO ""vmostemplate"" (""displayname"", ""serverid"", ""roleid"") VALUES ('test-lb', " + node + ", 7)");
+            int templateId = 0;
+            string errorCode = null;
+
+            Assert.Equal(node, _helper.GetSeverRoleIdForVirtualization(UserId, 7, "", 40, 2048, 2, 0, ref templateId, ref errorCode));
+        }
+
         #region Helpers
 
         private int AddServer(string name, int roleId, int capacity, string providerType, int serverId = 0)

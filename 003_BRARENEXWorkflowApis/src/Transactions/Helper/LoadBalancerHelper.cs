@@ -221,8 +221,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 if (preferredServers != null)
                 {
                     // The provider match is a case-insensitive substring test. An empty provider
-                    // name matches every server, and a server with a null providerName throws.
-                    preferredServers = preferredServers.Where(a => a.providerName.ToLower().Contains(providerName.ToLower())).ToList();
+                    // name matches every server; a server with no providerName matches only that.
+                    preferredServers = preferredServers.Where(a => (a.providerName ?? "").ToLower().Contains(providerName.ToLower())).ToList();
                     
                     preferredServers = _serversTransaction.FilterWithAvailableSpace(reqHardDriveSize, reqRamSize, reqCpuCores, preferredServers);
                     //If customer has dedicated server
@@ -243,9 +243,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                                 {
                                     sites = _serversTransaction.GetIdewebserverIdBasedOnProfile(profileId);
                                     var serverRoleIds = ServerRoleIdBasedOnServerRole(preferredServers, sites.ToArray());
-                                    // The indexer throws KeyNotFoundException when no role mapping
-                                    // exists for this preferred server.
-                                    var initalIds = serverRoleIds[preferredServer.ServerId];
+                                    // With no role mapping for this preferred server, no web
+                                    // server matches and the cluster search below decides.
+                                    var initalIds = serverRoleIds.TryGetValue(preferredServer.ServerId, out var mappedId) ? mappedId : (long?)null;
                                     var websites = _serversTransaction.GetWebserverIdOfUserWebsites(profileId);
                                     var website = new Models.Website.WebsiteDto();
                                     if (websites.Length > 0)
