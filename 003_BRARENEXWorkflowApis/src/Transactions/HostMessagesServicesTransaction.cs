@@ -163,10 +163,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (users != null)
                     userList.AddRange(users);
             });
-            // Every quota row needs a message with the same ServerId. A row that no server claimed
-            // keeps its original ServerId, and if no message matches it, FirstOrDefault returns
-            // null and this throws.
-            quotaReportList.ForEach(a => a.EnvironmentTypeId = messageList.Where(b => b.ServerId == a.ServerId).FirstOrDefault().EnvironmentTypeId);
+            // Each quota row takes the EnvironmentTypeId of the message with the same ServerId. A
+            // row that no server claimed keeps its original ServerId, and if no message matches
+            // it, it keeps its own EnvironmentTypeId.
+            quotaReportList.ForEach(a => a.EnvironmentTypeId = messageList.Where(b => b.ServerId == a.ServerId).FirstOrDefault()?.EnvironmentTypeId ?? a.EnvironmentTypeId);
 
             var res = messageCenterTransaction.UpdateSPLAMessages(new SPLAMessagesWrapperModel() { MessageCenter = messageList , QuotaReport = quotaReportList, Users = userList });
             return res;
