@@ -52,13 +52,13 @@ namespace BRARENEX.DAL.Repositories
         /// <param name="deletedBy"></param>
         public void Delete(int customFieldId, int deletedBy)
         {
-            const string SP_NAME = "spDeleteCustomField";
+            const string SP_NAME = "spDeleteDatabaseTask";
 
             // The base sets up the delete call and the slots below carry the record id and the
             // deleting user.
             DbParameter[] dbParams = this.InitDeleteDbParams(SP_NAME, deletedBy);
 
-            dbParams[0] = this.GetDbParam("@customFieldId", DbType.Int32, customFieldId);
+            dbParams[0] = this.GetDbParam("@id", DbType.Int32, customFieldId);
             dbParams[1] = this.GetDbParam("@deletedBy", DbType.Int32, deletedBy);
 
             this.ExecuteNonQuery(dbParams);
