@@ -22,7 +22,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Saves the general operation (with its tools' state) once, before the add or update that
-        /// follows; it then has its id, so the update of an operation with ingredients applies to it.
+        /// follows; it then has its id, so the update that follows applies to it.
         /// </summary>
         private void SaveGeneralOperation(ControlServersConfiguredOperationsDto csconfigoperation)
         {

@@ -155,9 +155,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServer2ConfiguredOperation(csconfigoperation);
                 }
                 // This is a separate if, not an else: when the add branch above has set a non-zero
-                // ID, an operation that has ingredients is then updated in the same call. With no
-                // ingredients an existing operation is never updated.
-                if (csconfigoperation.ControlServersConfiguredOperation.Any() && csconfigoperation.ID != 0) //found on database
+                // ID, the operation is then updated in the same call.
+                if (csconfigoperation.ID != 0) //found on database
                 {
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateControlServerConfiguredOperation(csconfigoperation);
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateControlServer2ConfiguredOperation(csconfigoperation);

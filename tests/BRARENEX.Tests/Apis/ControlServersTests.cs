@@ -72,6 +72,22 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_general_operation_without_ingredients_is_changed_when_saved_again()
+        {
+            using (var server = CreateServer())
+            {
+                int id = (int)(await Send(server, "host", HttpMethod.Post, "control-servers", new JObject { ["SystemName"] = "test-cs3", ["FriendlyName"] = "General" }))["ControlServerId"];
+                var operation = new JObject { ["ControlServerId"] = id, ["Name"] = "Cleanup", ["ExecutingPath"] = "/opt/clean", ["ToolId"] = 2, ["ControlServersConfiguredOperation"] = new JArray() };
+                await Send(server, "host", HttpMethod.Post, "control-server/generaloperation", operation);
+                operation["ID"] = int.Parse(Scalar(@"SELECT ""id"" FROM ""controlserversconfiguredoperation"" WHERE ""controlserverid"" = " + id));
+                operation["Name"] = "Nightly cleanup";
+                await Send(server, "host", HttpMethod.Post, "control-server/generaloperation", operation);
+
+                Assert.Equal("Nightly cleanup", Scalar(@"SELECT ""name"" FROM ""controlserversconfiguredoperation"" WHERE ""controlserverid"" = " + id));
+            }
+        }
+
+        [Fact]
         public async Task A_control_server_without_a_name_is_refused_with_the_models_message()
         {
             using (var server = CreateServer())
