@@ -264,10 +264,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             if (publicFolderDto.Sid == (int)OrganizationType.PublicFolder)
                             {
-                                // This is the same object as resource, not a copy. Every
-                                // assignment below also changes resource, including its new
-                                // ResourceId, type and the ParentResourceId set further down.
-                                Resource sharedMailboxResoure = resource;
+                                // A record of its own beside the folder's, taking the folder's
+                                // organization, display name, parent type and status; the folder's
+                                // resource takes only the ParentResourceId set further down.
+                                Resource sharedMailboxResoure = new Resource { DisplayName = resource.DisplayName, OrganizationId = resource.OrganizationId, ParentResourceTypeId = resource.ParentResourceTypeId, StatusId = resource.StatusId };
                                 sharedMailboxResoure.ParentResourceId = publicFolderDto.ResourceId;
                                 sharedMailboxResoure.Name = "ExchSMbx-" + (orgName) + " - " + (publicFolderDto.DisplayName);
                                 sharedMailboxResoure.ResourceTypeId = (int)ResourceType.ExchangeSharedMailbox;

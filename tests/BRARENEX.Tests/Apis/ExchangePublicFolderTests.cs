@@ -86,6 +86,18 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_shared_mailbox_is_recorded_under_its_folder_and_the_folder_record_stays_its_own()
+        {
+            int organizationId = await Organization("fabrikam");
+            var added = (await _server.Ok(HttpMethod.Post, "exchange/public-folders", new JObject { ["OrganizationId"] = organizationId, ["PFName"] = "sales", ["DisplayName"] = "Sales", ["MailServerType"] = "exchange2016", ["Sid"] = 1 }))["Results"];
+            var folderId = (Guid)added["ResourceId"];
+
+            var mailbox = ExchangePublicFolderTransaction.ResourceTransaction.GetResourcesByParentResourceAndResType(folderId, (int)ExchangePublicFolderTransaction.ResourceType.ExchangeSharedMailbox).Single();
+            Assert.Equal((Guid)added["PublicFolderResourceId"], mailbox.ResourceId);
+            Assert.Equal("Exch-PF-fabrikam - Sales", ExchangePublicFolderTransaction.ResourceTransaction.GetResourceById(folderId).Name);
+        }
+
+        [Fact]
         public async Task A_folder_without_a_name_is_refused_and_one_without_its_app_link_is_not_deleted()
         {
             int organizationId = await Organization("fabrikam");
