@@ -157,7 +157,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var undoInstallScriptsArray = new List<string>();
             foreach (var script in listOfUndoDbScripts)
             {
-                undoInstallScriptsArray.Add(String.Join(";", ioTransaction.ExecuteSqlDbScript(machine => db, script).ToArray()));
+                undoInstallScriptsArray.Add(script);
             }
 
             ioTransaction.WriteToSqlFile(new { installScripts = installedScriptsArray, undoInstallScripts = undoInstallScriptsArray }.Serialize(), "down-up");

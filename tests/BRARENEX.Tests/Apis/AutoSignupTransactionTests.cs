@@ -72,6 +72,30 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task An_install_keeps_the_undo_scripts_of_the_down_folder_without_running_them()
+        {
+            var serverId = Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('test-signup', '10.20.30.40') RETURNING ""serverid""");
+            var databaseId = Scalar<int>(@"INSERT INTO ""database"" (""databasename"", ""provider"") VALUES ('signupdb', 'mssql') RETURNING ""databaseid""");
+            var websiteId = Scalar<int>(@"INSERT INTO ""website"" (""websitename"", ""serverid"") VALUES ('signup.example.test', " + serverId + @") RETURNING ""websiteid""");
+            var undoScript = System.IO.Path.Combine(BRARENEX.Provisioning.Common.Helpers.Environment.DownDbFolder, "001.sql");
+            System.IO.Directory.CreateDirectory(BRARENEX.Provisioning.Common.Helpers.Environment.DownDbFolder);
+            System.IO.File.WriteAllText(undoScript, "DROP TABLE signup_users;");
+
+            try
+            {
+                using (var server = SupportApi.CreateServer())
+                {
+                    await server.Send(HttpMethod.Post, "auto-signup", SupportApi.Admin, Install(websiteId, databaseId, serverId));
+                }
+                Assert.Equal(@"[""DROP TABLE signup_users;""]", Scalar<string>(@"SELECT ""undoinstallscripts"" FROM ""autosignup"""));
+            }
+            finally
+            {
+                System.IO.File.Delete(undoScript);
+            }
+        }
+
+        [Fact]
         public void A_self_setup_is_installed_for_its_owner_listed_and_uninstalled()
         {
             var installed = _transaction.InstallAutoSignup(Setup("shop.example.test", self: true), 5, "admin");
