@@ -171,7 +171,7 @@ return OkResponse(data);
         /// <param name="input">enable/disable object</param>
         /// <returns>response.</returns>
         [ValidateModel]
-        [Audit("DomainTLDs", AuditMethodType.UpdateTLD, null, "input.TLDName")]
+        [Audit("DomainRegistrants", AuditMethodType.UpdateDomainRegistrant, "registrantId")]
         [HttpPut]
         [Route("{registrantId:int:min(1)}")]
         public HttpResponseMessage UpdateDomainRegistrant(int registrantId, DomainRegistrantEnableDisableDto input)

@@ -8,6 +8,7 @@ namespace BRARENEX.Common.Constants.Enums
         AddDomainRegistrantConfiguration,
         SetDomainRegistrantPrivacy,
         DeleteRegistrant,
+        UpdateDomainRegistrant,
         UpdateTLD
     }
 }

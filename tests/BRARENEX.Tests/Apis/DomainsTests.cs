@@ -32,7 +32,8 @@ namespace BRARENEX.Tests.Apis
                 DELETE FROM ""domainregistrantprivacy"";
                 DELETE FROM ""transfereddomains"";
                 DELETE FROM ""registereddomains"";
-                UPDATE ""domainregistrants"" SET ""userid"" = 0, ""configured"" = false, ""activated"" = false");
+                UPDATE ""domainregistrants"" SET ""userid"" = 0, ""configured"" = false, ""activated"" = false;
+                DELETE FROM ""auditlog""; DELETE FROM ""token""");
         }
 
         [Fact]
@@ -128,6 +129,23 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Enom True True", string.Join(" ", listed["DomainRegistrants"].Select(r => (string)r["RegistrantName"] + " " + (bool)r["Configured"] + " " + (bool)r["Activated"])));
                 Assert.Equal(3.75, (double)privacy["RegistrationPrice"]);
                 await server.Send(HttpMethod.Put, "domain-registrant/99", SupportApi.Admin, new JObject { ["Activated"] = true }, HttpStatusCode.NotFound);
+            }
+        }
+
+        [Fact]
+        public async Task A_registrar_account_enabled_is_audited_as_a_change_of_the_registrant()
+        {
+            using (var server = new ApiServer())
+            {
+                var signIn = await server.Send(HttpMethod.Post, "auth-tokens", null, new JObject { ["LoginName"] = "admin", ["Password"] = "admin123", ["ApplicationName"] = "tests" });
+                await server.Send(HttpMethod.Put, "domain-registrant/1", "admin:" + (string)signIn["AuthToken"], new JObject { ["Activated"] = true });
+            }
+
+            using (var connection = new Npgsql.NpgsqlConnection(SupportApi.ConnectionString))
+            using (var command = new Npgsql.NpgsqlCommand(@"SELECT ""sourceobjecttype"" || ' ' || ""actionname"" FROM ""auditlog"" WHERE ""requesturi"" = '/domain-registrant/1'", connection))
+            {
+                connection.Open();
+                Assert.Equal("DomainRegistrants UpdateDomainRegistrant", (string)command.ExecuteScalar());
             }
         }
 
