@@ -15,7 +15,7 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     public class IncomeStatsDto : StatusDto
     {
         #region Properties
-        public int TotalInvoiceAmounts { get; set; }
+        public decimal TotalInvoiceAmounts { get; set; }
         public decimal TotalRevenue { get; set; }
         public decimal IncomeDue { get; set; }
         public decimal TotalPaymentsReceived { get; set; }

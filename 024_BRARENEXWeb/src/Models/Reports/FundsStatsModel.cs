@@ -3,7 +3,7 @@ namespace BRARENEX.Web.Models.Reports
     public class FundsStatsModel : Shared.TemplateModel
     {
         /// <summary>
-        /// Here this is a decimal sum, not a count as in IncomeStatsModel.
+        /// Here this is a decimal sum, as in IncomeStatsModel.
         /// </summary>
         public decimal TotalInvoiceAmounts { get; set; }
         public decimal ConsumedFunds { get; set; }

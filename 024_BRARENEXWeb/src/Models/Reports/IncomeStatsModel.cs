@@ -3,10 +3,10 @@ namespace BRARENEX.Web.Models.Reports
     public class IncomeStatsModel : Shared.TemplateModel
     {
         /// <summary>
-        /// This is an int count of invoices, unlike the decimal amount of the same name in
+        /// The decimal sum of the invoices' amounts, as the amount of the same name in
         /// FundsStatsModel.
         /// </summary>
-        public int TotalInvoiceAmounts { get; set; }
+        public decimal TotalInvoiceAmounts { get; set; }
         public decimal TotalRevenue { get; set; }
         public decimal IncomeDue { get; set; }
         public decimal TotalPaymentsReceived { get; set; }
