@@ -224,11 +224,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 foreach (var org in mappedOrgsToNotify)
                 {
-                    // A null subscription still yields an empty detail, so every entry produces a
-                    // reminder attempt with default values.
+                    // A null subscription still yields a detail with only the organization's
+                    // administrator, so every entry produces a reminder attempt with default values.
                     var @from = org.Subscriptions.Select(sub =>
                     {
-                        var subscriptionRenewDetail = new SubscriptionRenewDetails();
+                        var subscriptionRenewDetail = new SubscriptionRenewDetails { OrgAdminFirstName = org.FirstName, OrgAdminLastName = org.LastName, OrgAdmin = org.EmailAddress };
                         if (sub != null)
                         {
                             subscriptionRenewDetail.SubcriptionExpiry = sub.ExpireDate;
@@ -288,8 +288,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 break;
                         }
 
-                        // Recipient name and address come from the renew detail, and the mapping
-                        // above never sets those fields.
+                        // Recipient name and address come from the renew detail: the organization's
+                        // administrator, set where the detail is built above.
                         if (EmailHelperTransaction.SendRenewReminder(renewDetails.OrgAdminFirstName, renewDetails.OrgAdminLastName, renewDetails.OrgAdmin,
                             renewDetails.SubscriptionName, renewMessage, renewDetails.Quantity))
                         {

@@ -72,6 +72,17 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_renewal_notice_goes_to_the_organizations_administrator()
+        {
+            await Organization();
+            HostingServer.Sql(@"DELETE FROM ""email""");
+
+            await _server.Ok(HttpMethod.Put, "services/office365-notifications");
+
+            Assert.Equal("ada@contoso.example", HostingServer.Scalar<string>(@"SELECT ""toaddress"" FROM ""email"" WHERE ""emailsubject"" LIKE 'Office 365 subscription renewal%'"));
+        }
+
+        [Fact]
         public async Task An_organization_whose_tenant_office_365_no_longer_holds_is_left_as_it_was()
         {
             int organizationId = await Organization();
