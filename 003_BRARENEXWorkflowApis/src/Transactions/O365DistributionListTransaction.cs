@@ -211,11 +211,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.BadRequest, MessageConstants.DatabaseDeleteFailure);
                     }
 
-                    // From this point the list is already gone on the mail server. Any later early
-                    // return or exception still leaves it deleted there, even though the response
-                    // reports NotFound or a delete failure.
-                    endpointModel.EWSService.DeleteDistributionList(list);
-
                     // Looks up the service row whose DbId equals the list's ExchangeServiceId. The
                     // row is used only as an existence check; none of its fields are read.
                     DbService dbService = scope.RepositoryAsync<DbService>().Query().Get().Where(q => q.DbId.Equals(list.ExchangeServiceId)).FirstOrDefault();
@@ -228,8 +223,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // "sales" gives "sales_EXDL".
                     elemDl.Name = string.Format("{0}_EXDL", list.Alias);
                     // Guid.Parse throws on a null or malformed AlfrescoId. That lands in the catch
-                    // block as a 500 delete failure after the server-side deletion has already
-                    // happened.
+                    // block as a 500 delete failure before the list is deleted on the server.
                     elemDl.ServiceId = Guid.Parse(list.AlfrescoId);
                     elemDl.ElementType = (int)ElementTypes.ExchangeDL;
                     elemDl.ElementName = list.DisplayName;
@@ -240,7 +234,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // has already been carried out on the server.
                     elemDl.IsProcessed = 1;
 
-
+                    // Only now, with the service found and the element built, is the list removed on
+                    // the mail server, so an early return or exception above leaves it there.
+                    endpointModel.EWSService.DeleteDistributionList(list);
                     scope.RepositoryAsync<SqlElement>().Create(elemDl);
                     // Nothing reaches the database until SaveChanges. Returning before this line
                     // leaves no record of the deletion.

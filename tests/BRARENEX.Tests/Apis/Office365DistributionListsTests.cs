@@ -86,6 +86,17 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_list_whose_delete_can_not_be_recorded_is_left_in_the_tenant()
+        {
+            int salesId = (int)(await Add("Sales", "sales")).Body["Id"];
+            HostingServer.Sql(@"UPDATE ""office365distributionlist"" SET ""objectid"" = NULL");
+
+            Assert.Equal(HttpStatusCode.InternalServerError, (await _server.Send(HttpMethod.Delete, "office365/distribution-lists/" + salesId)).Status);
+            Assert.NotNull(InTenant("sales@contoso.example"));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""office365distributionlist"""));
+        }
+
+        [Fact]
         public async Task The_host_makes_and_lists_a_list_in_the_organization_it_names()
         {
             _server.AuthToken = _hostToken;
