@@ -692,10 +692,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     var removeAllowedDomain = scope.SkypeOnlineAllowedDomainsRepository
                         .GetMany(u => u.OrgId == federatedDomainDto.OrganizationId && u.Domain == federatedDomainDto.FederatedDomainName)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineAllowedDomain { OrgId = federatedDomainDto.OrganizationId };
 
                     // The row is deleted through a new object holding only the Id, so only the key
-                    // of the found row is used for the delete.
+                    // of the found row is used for the delete; with no row kept, the Id is 0 and
+                    // nothing is deleted.
                     SkypeOnlineAllowedDomain skypeonline = new SkypeOnlineAllowedDomain();
                     skypeonline.Id = removeAllowedDomain.Id;
                     scope.SkypeOnlineAllowedDomainsRepository.Delete(skypeonline);
@@ -738,10 +739,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     var blockedDomain = scope.SkypeOnlineBlockedDomainRepository
                         .GetMany(u => u.OrgId == federatedDomainDto.OrganizationId && u.Domain == federatedDomainDto.FederatedDomainName)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineBlockedDomain { OrgId = federatedDomainDto.OrganizationId };
 
                     // The row is deleted through a new object holding only the Id of the found
-                    // row.
+                    // row; with no row kept, the Id is 0 and nothing is deleted.
                     SkypeOnlineBlockedDomain skypeBlocked = new SkypeOnlineBlockedDomain();
                     skypeBlocked.Id = blockedDomain.Id;
                     scope.SkypeOnlineBlockedDomainRepository.Delete(skypeBlocked);

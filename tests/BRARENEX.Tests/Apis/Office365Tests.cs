@@ -303,5 +303,16 @@ namespace BRARENEX.Tests.Apis
             Assert.Empty(_office365.Tenants.Values.Single().Allowed);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypeonlinealloweddomain"""));
         }
+
+        [Fact]
+        public async Task A_domain_allowed_in_Office_365_and_not_kept_here_is_removed()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];
+            _office365.Tenants.Values.Single().Allowed.Add("partner.example");
+
+            var removed = await _server.Ok(HttpMethod.Delete, "office365/organizations/" + organizationId + "/skype-federation/allowed-domains", new JObject { ["FederatedDomainName"] = "partner.example" });
+            Assert.Equal("Success", (string)removed["Status"]);
+            Assert.Empty(_office365.Tenants.Values.Single().Allowed);
+        }
     }
 }
