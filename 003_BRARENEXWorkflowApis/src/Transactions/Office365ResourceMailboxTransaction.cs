@@ -339,11 +339,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     };
 
                     DbRepository.ExchangeMailboxDetails.Add(mailboxDetailEntity);
-                    scope.Complete();
 
                     AdUserMailboxRole mailboxRoleDetailEntity = null;
-                    // A role is built only for a positive LoginRoleId. When none is built, the
-                    // message carries 0 as the role update id.
+                    // A role is built and saved with the detail row only for a positive LoginRoleId.
+                    // When none is built, the message carries 0 as the role update id.
                     if (mailboxAdvancedProperties.LoginRoleId > 0)
                     {
                         mailboxRoleDetailEntity = new AdUserMailboxRole
@@ -352,7 +351,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             RoleId = (int)mailboxAdvancedProperties.LoginRoleId,
                             ExchangeRoleTypeId = HC_CompanyConstants.USER_ROLE_EXCHANGE_RESOURCE_MAILBOX
                         };
+                        DbRepository.AdUserMailboxRoles.Add(mailboxRoleDetailEntity);
                     }
+                    scope.Complete();
                     var archiveList = new List<int> { mailboxAdvancedProperties.ExchangeMailboxId };
                     // The message names this single mailbox and is sent at resource-mailbox
                     // priority.

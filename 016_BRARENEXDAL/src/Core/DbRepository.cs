@@ -15,6 +15,7 @@ namespace BRARENEX.DAL.Core
     {
         public static DbRepositorySet<ExchangeMailbox> ExchangeMailboxes => new DbRepositorySet<ExchangeMailbox>();
         public static DbRepositorySet<ExchangeMailboxDetail> ExchangeMailboxDetails => new DbRepositorySet<ExchangeMailboxDetail>();
+        public static DbRepositorySet<AdUserMailboxRole> AdUserMailboxRoles => new DbRepositorySet<AdUserMailboxRole>();
         public static DbRepositorySet<ExchangeMailboxStatistic> ExgMailboxStats => new DbRepositorySet<ExchangeMailboxStatistic>();
         public static DbRepositorySet<ExchangeMailDomain> ExchangeMailDomains => new DbRepositorySet<ExchangeMailDomain>();
         public static DbRepositorySet<Organization> Organizations => new DbRepositorySet<Organization>();

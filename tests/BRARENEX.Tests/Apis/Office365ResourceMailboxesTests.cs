@@ -39,7 +39,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangemailboxdetail""; DELETE FROM ""exchangemailbox""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""adusermailboxrole""; DELETE FROM ""exchangemailboxdetail""; DELETE FROM ""exchangemailbox""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -81,6 +81,17 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, "office365/resource-mailboxes/" + mailboxId);
             Assert.Empty(_office365.MailboxesOf(_office365.Tenants.Keys.Single()));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemailbox"""));
+        }
+
+        [Fact]
+        public async Task The_role_given_with_a_rooms_advanced_properties_is_kept()
+        {
+            int mailboxId = (int)(await _server.Ok(HttpMethod.Post, "office365/resource-mailboxes", Room("board")))["MailboxId"];
+            AwaitProvisioned(mailboxId);
+
+            await _server.Ok(HttpMethod.Put, "office365/resource-mailboxes/" + mailboxId + "/advanced-properties", new JObject { ["IsHiddenFromGAL"] = true, ["LoginRoleId"] = 3 });
+
+            Assert.Equal(3, HostingServer.Scalar<int>(@"SELECT ""roleid"" FROM ""adusermailboxrole"" WHERE ""exchangemailboxid"" = " + mailboxId));
         }
 
         [Theory]
