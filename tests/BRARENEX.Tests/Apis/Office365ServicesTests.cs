@@ -29,7 +29,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365offer""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365offer""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""; DELETE FROM ""email""");
             _server.Dispose();
         }
 
