@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using System.Web;
 using Autofac;
 using BRARENEX.Workflow.Apis.Models.Applications;
 using BRARENEX.Workflow.Apis.Models.User;
@@ -93,6 +94,16 @@ namespace BRARENEX.Tests.Apis
             var enabled = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
 
             Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
+        }
+
+        [Fact]
+        public async Task A_key_holding_a_hash_or_an_ampersand_reaches_the_filter_whole()
+        {
+            new ApplicationsTransaction().SaveSpamExpertsConf(new SpamExpertsConfigDto { UserId = 1, Url = _filter.Prefixes.First(), UserName = "api", Password = "Api#key&1", IsEnable = true });
+            var enabled = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
+
+            Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
+            Assert.Equal("Api#key&1", HttpUtility.ParseQueryString(_calls[0])["key"]);
         }
 
         #region Helpers

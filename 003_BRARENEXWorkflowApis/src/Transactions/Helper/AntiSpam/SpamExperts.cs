@@ -131,9 +131,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.AntiSpam
 
         private string BuildApiUrl(SpamExpertsDto cfg, string action, string SERVICE_DOMAIN, string other)
         {
-            // Credentials and domain are inserted without URL encoding, so characters like & or #
-            // in them change the query.
-            return $"{(cfg.APIURL ?? "").TrimEnd('/')}/api/2.0/json.php?user={(cfg.AntseApiCredUname)}&key={(cfg.AntseApiCredPass)}&_cmd={action}&service_domain={SERVICE_DOMAIN}&{other}";
+            return $"{(cfg.APIURL ?? "").TrimEnd('/')}/api/2.0/json.php?user={Uri.EscapeDataString(cfg.AntseApiCredUname ?? "")}&key={Uri.EscapeDataString(cfg.AntseApiCredPass ?? "")}&_cmd={action}&service_domain={Uri.EscapeDataString(SERVICE_DOMAIN ?? "")}&{other}";
         }
 
         private StatusDto ParseResponse(String message) {
