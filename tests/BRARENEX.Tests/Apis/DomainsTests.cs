@@ -141,12 +141,7 @@ namespace BRARENEX.Tests.Apis
                 await server.Send(HttpMethod.Put, "domain-registrant/1", "admin:" + (string)signIn["AuthToken"], new JObject { ["Activated"] = true });
             }
 
-            using (var connection = new Npgsql.NpgsqlConnection(SupportApi.ConnectionString))
-            using (var command = new Npgsql.NpgsqlCommand(@"SELECT ""sourceobjecttype"" || ' ' || ""actionname"" FROM ""auditlog"" WHERE ""requesturi"" = '/domain-registrant/1'", connection))
-            {
-                connection.Open();
-                Assert.Equal("DomainRegistrants UpdateDomainRegistrant", (string)command.ExecuteScalar());
-            }
+            Assert.Equal("DomainRegistrants UpdateDomainRegistrant", HostingServer.Scalar<string>(@"SELECT ""sourceobjecttype"" || ' ' || ""actionname"" FROM ""auditlog"" WHERE ""requesturi"" = '/domain-registrant/1'"));
         }
 
         [Fact]
