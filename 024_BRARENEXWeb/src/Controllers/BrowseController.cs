@@ -42,7 +42,7 @@ namespace BRARENEX.Web.Controllers
             var entity = _ioServiceClient.GetDirContents(ip, serverType, path, serverId, isVirtualization, repositoryId);
             if (entity == null) return Json(new { error = "can not decode path" }, JsonRequestBehavior.AllowGet);
 
-            var count = entity.Directories.Count() + entity.Files.Count();
+            var count = entity.Directories.Count() + entity.Files.Count() + (entity.Parents?.Count(p => p.UpLink && p.FileType == FileType.Folder) ?? 0);
             var directories = new JsonDirectoryPath[count];
 
             string idPath;
