@@ -238,7 +238,7 @@ namespace BRARENEX.Web.Controllers
 
             ViewBag.ADDomain = mailDomain;
             ViewBag.ADTrustId = adTrustId;
-            return PartialView(model);
+            return PartialView((object)model);
         }
 
         [LayoutInjecter(Layouts.Browse)]
@@ -250,7 +250,7 @@ namespace BRARENEX.Web.Controllers
 
             var model = responseValue.ToString();
 
-            return PartialView(model);
+            return PartialView((object)model);
         }
 
         [LayoutInjecter(Layouts.List)]

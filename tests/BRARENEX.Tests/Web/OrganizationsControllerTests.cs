@@ -83,6 +83,21 @@ namespace BRARENEX.Tests.Web
             Assert.Null(Assert.IsType<PartialViewResult>(listed).Model);
         }
 
+        [Fact]
+        public void The_users_of_an_organizations_directory_reach_their_page_as_its_model()
+        {
+            ActionResult users = null;
+            Serve(new[]
+            {
+                new KeyValuePair<int, string>(200, "{\"Users\":[{\"UserPrincipalName\":\"ann@contoso.example\"}]}"),
+                new KeyValuePair<int, string>(200, "{\"Organizations\":[{\"OrganizationId\":5,\"SystemName\":\"contoso\"}]}")
+            }, () => users = Controller(new Context(new NameValueCollection())).GetADUsers(2, 5, "contoso"));
+
+            var page = Assert.IsType<PartialViewResult>(users);
+            Assert.Empty(page.ViewName);
+            Assert.Contains("ann@contoso.example", (string)page.Model);
+        }
+
         /// <summary>
         /// Answers the calls made by act in turn; each request as "METHOD path|body".
         /// </summary>
