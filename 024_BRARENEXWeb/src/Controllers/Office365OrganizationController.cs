@@ -284,7 +284,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult GetStats(string serverRole = "")
         {
-            Models.Reports.QuotaResourceOrderStatsModel model = _resourceService.FilterSummaryForHome(serverRole, Convert.ToInt32(serverRole));
+            Models.Reports.QuotaResourceOrderStatsModel model = _resourceService.FilterSummaryForHome(serverRole, CurrentUserId);
             if (model != null)
             {
                 IEnumerable<BRARENEX.Web.Models.Shared.ResourceStatsModel> r = model.Quotas.Select(c => ToResourceStatModel(c));

@@ -211,5 +211,51 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("BadRequest", model.ErrorCode);
             Assert.Equal("There is no tenant contoso.", model.ErrorDesc);
         }
+
+        [Fact]
+        public void The_statistics_asked_without_a_server_role_are_the_signed_in_users_quota_by_role()
+        {
+            var requests = new List<string>();
+            ActionResult stats;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    requests.Add(context.Request.Url.PathAndQuery);
+                    var body = Encoding.UTF8.GetBytes("{\"ReportResources\":[{\"ResourceName\":\"Licenses\",\"RoleName\":\"Office365\",\"AllocatedQty\":2}]}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var controller = new Office365OrganizationController();
+                controller.ControllerContext = new ControllerContext(new SignedIn(), new System.Web.Routing.RouteData(), controller);
+                stats = controller.GetStats();
+                Assert.True(server.Wait(10000));
+            }
+
+            var resource = Assert.Single((IEnumerable<BRARENEX.Web.Models.Shared.ResourceStatsModel>)Assert.IsType<JsonResult>(stats).Data);
+            Assert.Equal("Office 365", resource.Label);
+            Assert.Equal(2, resource.AllocatedQuantity);
+            Assert.Contains("UserId=7", requests[0]);
+        }
+
+        /// <summary>
+        /// A request of the signed-in user 7.
+        /// </summary>
+        private class SignedIn : System.Web.HttpContextBase
+        {
+            public override System.Web.HttpSessionStateBase Session { get; } = new SignedInSession();
+        }
+
+        private class SignedInSession : System.Web.HttpSessionStateBase
+        {
+            public override object this[string name]
+            {
+                get { return name == "LoginedUserId" ? (object)7 : null; }
+                set { }
+            }
+        }
     }
 }
