@@ -2795,7 +2795,7 @@ namespace BRARENEX.Web.Controllers
              
             var navigateUrl2 = HttpContext.Request.Url.ToString();
 
-            if (navigateUrl2.Contains("UpdateMailBox"))
+            if (navigateUrl2.Contains("UpdateMailBox") && !navigateUrl2.Contains("CreateOrUpdateMailBox"))
             {
                 model.ExchEditStatus = 2;
             }

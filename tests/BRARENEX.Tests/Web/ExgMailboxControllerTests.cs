@@ -125,6 +125,20 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("ann@fabrikam.example: A mailbox with this user principal name already exists.", adder.ViewBag.InformationMessage);
         }
 
+        [Fact]
+        public void Bulk_mailboxes_saved_to_create_or_update_are_sent_with_that_edit_status()
+        {
+            var requests = new List<string>();
+            var controller = new ExgMailboxController();
+            controller.ControllerContext = new ControllerContext(new CreateOrUpdateContext(), new RouteData(), controller);
+            using (Listen(requests, request => "{}"))
+            {
+                controller.SaveBulkMailbox(new ExgBulkMailboxesModel { OrganizationId = 3, ExgBulkMailBoxes = new List<ExgBulkMailboxModel> { new ExgBulkMailboxModel { DomainAndDispayName = "cy@fabrikam.example" } } });
+            }
+
+            Assert.Contains("\"ExchEditStatus\":3", Assert.Single(requests, r => r.StartsWith("POST /exchange/mailboxes/bulk {")));
+        }
+
         /// <summary>
         /// A listener standing in for the back end while it lives: it records each request (method, path, body)
         /// and answers the body given for its method and path; an answer of model errors or of a refused command with 400.
@@ -190,6 +204,16 @@ namespace BRARENEX.Tests.Web
         {
             public override string this[string key] => null;
             public override Uri Url => new Uri("http://panel/ExgMailbox/SaveBulkMailbox");
+        }
+
+        private class CreateOrUpdateContext : SignedInContext
+        {
+            public override HttpRequestBase Request { get; } = new CreateOrUpdateRequest();
+        }
+
+        private class CreateOrUpdateRequest : EmptyRequest
+        {
+            public override Uri Url => new Uri("http://panel/ExgMailbox/SaveBulkMailbox?mode=CreateOrUpdateMailBox");
         }
 
         private class SessionState : HttpSessionStateBase
