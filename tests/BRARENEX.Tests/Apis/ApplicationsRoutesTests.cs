@@ -106,6 +106,14 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("Api#key&1", HttpUtility.ParseQueryString(_calls[0])["key"]);
         }
 
+        [Fact]
+        public async Task The_login_address_of_a_domain_the_filter_does_not_protect_is_refused()
+        {
+            var refreshed = await _server.SendAsync(HttpMethod.Put, "applications/spamexperts/mail.example/refresh-webaccess", null, "admin:valid-token");
+
+            Assert.Equal(HttpStatusCode.BadRequest, refreshed.StatusCode);
+        }
+
         #region Helpers
 
         private async Task<JToken> Send(HttpMethod method, string path, JObject body = null)

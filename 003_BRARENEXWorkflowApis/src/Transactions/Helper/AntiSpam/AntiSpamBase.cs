@@ -12,8 +12,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.AntiSpam
         public abstract StatusDto EnableAntiSpam(SpamExpertsDto input);
         public abstract StatusDto DisableAntiSpam(SpamExpertsDto input);
         /// <summary>
-        /// Returns the link text on success; on failure it may return error text instead, so
-        /// callers cannot tell the two apart by type.
+        /// Returns the link text on success; on failure it returns null.
         /// </summary>
         public abstract string GetOneClickAccessURL(SpamExpertsDto input);
     }

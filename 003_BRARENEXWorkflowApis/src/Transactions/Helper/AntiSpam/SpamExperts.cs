@@ -87,7 +87,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.AntiSpam
             // token_only is appended as a bare query flag after service_domain.
             var url = BuildApiUrl(input, "sso_setup", input.ServiceDomain, "token_only");
             _body = GetHttpResponse(url);
-            string loginLink = ParseResponse(_body).Message;
+            var status = ParseResponse(_body);
+            string loginLink = status.IsSuccess ? status.Message : null;
 
             return loginLink;
         }
