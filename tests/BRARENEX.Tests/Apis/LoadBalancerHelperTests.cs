@@ -86,13 +86,13 @@ namespace BRARENEX.Tests.Apis
             var free = AddServer("vm2", 7, 0, null);
             Sql(@"INSERT INTO ""virtualmachine"" (""serverid"", ""ownerid"", ""serverroleid"", ""displayname"") VALUES (" + full + @", 9402,
                   (SELECT ""serverroleid"" FROM ""serverroles"" WHERE ""serverid"" = " + full + @"), 'other')");
-            var template = int.Parse(Scalar(@"INSERT INTO ""vmostemplate"" (""displayname"", ""serverid"", ""roleid"") VALUES ('test-lb', " + full + @", 7) RETURNING ""vmostemplateid"""));
+            var template = int.Parse(Scalar(@"INSERT INTO ""vmostemplate"" (""displayname"", ""serverid"", ""roleid"") VALUES ('test-lb', " + free + @", 7) RETURNING ""vmostemplateid"""));
             int templateId = 0;
             string errorCode = null;
 
             Assert.Equal(free, _helper.GetSeverRoleIdForVirtualization(UserId, 7, "", 40, 2048, 2, 0, ref templateId, ref errorCode));
             Assert.Equal(_profileId + "-virtualmachine", errorCode);
-            Assert.Equal(template, templateId); // the first candidate's, though that node is full
+            Assert.Equal(template, templateId); // the node's with room, not the first candidate's
 
             Setting("CustomersIaasExcessNode", full.ToString());
             Assert.Equal(full, _helper.GetSeverRoleIdForVirtualization(UserId, 7, "", 40, 2048, 2, 0, ref templateId, ref errorCode));

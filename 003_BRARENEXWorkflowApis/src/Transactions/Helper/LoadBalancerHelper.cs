@@ -320,9 +320,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                     preferredServers = WithUnqiueVmId(preferredServers, profileId);
                     if (preferredServers.Count > 0)
                     {
-                        // templateId is taken from the first candidate before filtering for space,
-                        // so it may belong to a different server than the one returned.
-                        templateId = preferredServers.FirstOrDefault().iaaSTemplateTypesId;
+                        // templateId is taken from the first candidate with free space, the server
+                        // returned below.
+                        templateId = preferredServers.FirstOrDefault(a => a.hasAvailableSpace)?.iaaSTemplateTypesId ?? templateId;
                         preferredServers = preferredServers.Where(a => a.hasAvailableSpace).ToList();
                         // When none of the candidates has free space, 0 is returned instead of
                         // falling back to the role stack.
