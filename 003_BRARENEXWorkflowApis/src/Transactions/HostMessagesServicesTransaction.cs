@@ -116,11 +116,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // stay apart.
             quotaReportWithoutServer = quotaReportWithoutServer.DistinctBy(a => a.Date.ToString() + a.OrganizationId).ToList();
 
-            // quotaReportList is filled here with one record per organization and day. Line 102
-            // then takes it as the working set, and line 127 later appends more rows to the same
-            // list, so it ends up holding both groups.
+            // quotaReportList is filled here with one record per organization and day, which
+            // then becomes the working set; quotaReportList starts again empty for the rows
+            // appended below.
             quotaReportWithoutServer.ForEach(a => quotaReportList.Add(quotaReportTransaction.GetQuotaReportWithoutServerByOrganizationId(a.OrganizationId, a.Date)));
             quotaReportWithoutServer = quotaReportList;
+            quotaReportList = new List<QuotaReportDto>();
             filteredServerList.ForEach(server =>
             {
                 List<string> lstOrganizationNames = organizationTransaction.GetOrganizationsByServerType((int)server.ServerTypeId).Select(a => a.OrganizationName)

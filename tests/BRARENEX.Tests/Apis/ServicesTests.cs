@@ -229,6 +229,26 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(0L, Scalar(@"SELECT count(*) FROM ""user"" WHERE ""userid"" = 63 AND " + done));
         }
 
+        [Fact]
+        public void The_spla_report_holds_an_organizations_quota_of_a_day_once()
+        {
+            var quota = new Moq.Mock<IQuotaReportTransaction>();
+            quota.Setup(q => q.GetQuotaReportWithoutServer()).Returns(() => new System.Collections.Generic.List<BRARENEX.Workflow.Apis.Models.Report.QuotaReportDto> { new BRARENEX.Workflow.Apis.Models.Report.QuotaReportDto { OrganizationId = 5, Date = DateTime.Today } });
+            quota.Setup(q => q.GetQuotaReportWithoutServerByOrganizationId(5, DateTime.Today)).Returns(new BRARENEX.Workflow.Apis.Models.Report.QuotaReportDto { OrganizationId = 5, Date = DateTime.Today });
+            var servers = new Moq.Mock<IServersTransaction>();
+            servers.Setup(s => s.GetAllServerDetailList()).Returns(new System.Collections.Generic.List<BRARENEX.Workflow.Apis.Models.Servers.ServerDto>());
+            System.IO.File.WriteAllText("ServerMapping.xml", "<ServerMapping />");
+            try
+            {
+                var pushed = new HostMessagesServicesTransaction { quotaReportTransaction = quota.Object, serversTransaction = servers.Object, messageCenterTransaction = new MessageCenterTransaction() }.PushSplaReport();
+                Assert.Equal("0 messages, 1 quota rows, 0 users", pushed.Message);
+            }
+            finally
+            {
+                System.IO.File.Delete("ServerMapping.xml");
+            }
+        }
+
         [Theory]
         [InlineData("sharepoint-sync-resources", HttpStatusCode.InternalServerError)]
         [InlineData("rbx-backup/0", HttpStatusCode.NotFound)]
