@@ -191,6 +191,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     query = $@"delete from Hooks where HookName in('{"OnReceiveAutoSignupCallback"}')";
                     UseTransaction(tx => tx.Database.ExecuteSqlCommand(query));
+                    query = $@"Delete from WorkflowScriptingHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
+                    query = $@"Delete from WorkflowScriptingHashHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
                     // Roles are deleted before the instance rows they reference. Both run in one
                     // command.
                     query = $@"
@@ -206,10 +210,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         ";
                     UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
 
-                    query = $@"Delete from WorkflowScriptingHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
-                    query = $@"Delete from WorkflowScriptingHashHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
 
 
                 }

@@ -21,7 +21,7 @@ namespace BRARENEX.Tests.Apis
     public class AutoSignupTransactionTests : IDisposable
     {
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
-        private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances"";
+        private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances""; DELETE FROM ""workflowscriptinghistory""; DELETE FROM ""workflowscriptinghashhistory"";
             DELETE FROM ""website"" WHERE ""websitename"" = 'signup.example.test'; DELETE FROM ""database"" WHERE ""databasename"" = 'signupdb';
             DELETE FROM ""servers"" WHERE ""name"" = 'test-signup'; DELETE FROM ""token"" WHERE ""authtoken"" = 'admin-token'";
 
@@ -112,6 +112,18 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(StatusCodes.OK, uninstalled.StatusCode);
             Assert.Null(_transaction.GetAutoSignupInstallationDetail(item.AutoSignupId));
             Assert.Equal(StatusCodes.OK, _transaction.UnInstallAutoSignup(item.AutoSignupId, 5).StatusCode);
+        }
+
+        [Fact]
+        public void An_uninstall_removes_the_script_history_of_the_setups_workflow_instance()
+        {
+            var item = Assert.IsType<AutoSignupDto>(Assert.Single(_transaction.InstallAutoSignup(Setup("history.example.test", self: true), 5, "admin").Items));
+            var instance = @"SELECT ""workflowinstanceid"" FROM ""workflowinstances"" WHERE ""propertysuffix"" = '" + item.AutoSignupId + "'";
+            Sql(@"INSERT INTO ""workflowscriptinghistory"" " + instance + @"; INSERT INTO ""workflowscriptinghashhistory"" " + instance);
+
+            _transaction.UnInstallAutoSignup(item.AutoSignupId, 5);
+
+            Assert.Equal(0L, Scalar<long>(@"SELECT (SELECT count(*) FROM ""workflowscriptinghistory"") + (SELECT count(*) FROM ""workflowscriptinghashhistory"")"));
         }
 
         [Fact]
