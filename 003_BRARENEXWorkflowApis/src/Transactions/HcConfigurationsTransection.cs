@@ -442,8 +442,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Replaces the stored list with the input wholesale, then applies the grant through the
-        /// repository. With no record present, nothing is created and the method still reports
-        /// success with status 200.
+        /// repository. With no record present (Delete all removes it), the record is created first.
         /// </summary>
         public StatusDto PermitHostPanelAccess(HostPanelAccessListDto input)
         {
@@ -456,7 +455,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 whereConditions.Add("configName", "HostPanelAccessPermission");
 
-                var hostPanelAccessPermission = _fileLocationConfigurationsRepository.FindBy<configurations>(whereConditions).FirstOrDefault();
+                var hostPanelAccessPermission = _fileLocationConfigurationsRepository.FindBy<configurations>(whereConditions).FirstOrDefault()
+                    ?? unitOfWork.Repository<configurations>().Insert(new configurations { configName = "HostPanelAccessPermission", configValue = "{}", createdDate = DateTime.UtcNow, createdByUserId = input.AddedBy });
 
                 if (hostPanelAccessPermission != null)
                 {

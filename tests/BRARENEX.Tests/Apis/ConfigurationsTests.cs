@@ -99,6 +99,21 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task An_address_permitted_after_the_list_is_cleared_is_kept()
+        {
+            using (var server = CreateServer())
+            {
+                var token = await SignIn(server, "admin", "admin123");
+
+                await Send(server, HttpMethod.Delete, "panel-conf/host-panel-access", token, new JObject { ["ClearAll"] = true });
+                await Send(server, HttpMethod.Post, "panel-conf/host-panel-access", token, new JObject { ["IpAddresses"] = new JArray("192.0.2.12"), ["AccessType"] = "Permit" });
+
+                Assert.Equal("192.0.2.12", Row("SELECT string_agg(ipaddress, ',') FROM hostpanelaccess"));
+                Assert.Equal(new[] { "192.0.2.12" }, (await Read(server, "panel-conf/host-panel-access", token))["IpAddresses"].Select(ip => (string)ip));
+            }
+        }
+
+        [Fact]
         public async Task Saving_an_authentication_types_settings_makes_it_the_active_one()
         {
             using (var server = CreateServer())
