@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
-using System.Web;
 using Autofac;
 using BRARENEX.Workflow.Apis.Models.Applications;
 using BRARENEX.Workflow.Apis.Models.User;
@@ -103,7 +102,7 @@ namespace BRARENEX.Tests.Apis
             var enabled = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
 
             Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
-            Assert.Equal("Api#key&1", HttpUtility.ParseQueryString(_calls[0])["key"]);
+            Assert.Contains("&key=Api%23key%261&", _calls[0]);
         }
 
         [Fact]
