@@ -79,6 +79,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         ManagedBy = exgMailboxDetails.ManagedBy,
                         DisplayName = exgMailboxDetails.DisplayName,
                         ClientId = exgMailboxDetails.ClientId,
+                        OrganizationId = exgMailboxDetails.OrganizationId,
                         VendorId = HC_AccountConstants.VENDOR_ID,
                         SamAccountName = exgMailboxDetails.UserName,
                         Name = exgMailboxDetails.UserName,

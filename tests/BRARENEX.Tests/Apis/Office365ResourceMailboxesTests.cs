@@ -94,6 +94,19 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(3, HostingServer.Scalar<int>(@"SELECT ""roleid"" FROM ""adusermailboxrole"" WHERE ""exchangemailboxid"" = " + mailboxId));
         }
 
+        [Fact]
+        public void A_room_is_listed_in_its_organization_while_the_tenant_still_makes_it()
+        {
+            int mailboxId;
+            lock (_office365.Tenants)
+            {
+                mailboxId = (int)_server.Ok(HttpMethod.Post, "office365/resource-mailboxes", Room("board")).Result["MailboxId"];
+                var listed = _server.Ok(HttpMethod.Get, "office365/resource-mailboxes?OrganizationId=" + _organizationId).Result;
+                Assert.Equal(mailboxId, (int)listed["Mailboxes"].Single()["MailboxId"]);
+            }
+            AwaitProvisioned(mailboxId);
+        }
+
         [Theory]
         [InlineData("MailDomainName", "fabrikam.example", HttpStatusCode.NotFound)]
         [InlineData("SystemName", "", HttpStatusCode.BadRequest)]
