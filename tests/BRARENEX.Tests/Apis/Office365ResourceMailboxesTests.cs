@@ -98,6 +98,7 @@ namespace BRARENEX.Tests.Apis
         public void A_room_is_listed_in_its_organization_while_the_tenant_still_makes_it()
         {
             int mailboxId;
+            // the agent stand-in answers under this lock, so the tenant is still making the room while it is held
             lock (_office365.Tenants)
             {
                 mailboxId = (int)_server.Ok(HttpMethod.Post, "office365/resource-mailboxes", Room("board")).Result["MailboxId"];
